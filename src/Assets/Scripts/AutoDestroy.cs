@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+
+public class AutoDestroy : MonoBehaviour {
+    public bool AutomaticDestroy = true;
+    
+    [Range(-1, 30)]
+    public int DestroyWait = 10;
+
+	// Use this for initialization
+	void Start ()
+	{
+        Destroy(gameObject, DestroyWait);
+
+
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class CarpentryOutCarpentryButtonScript : MonoBehaviour 
+{
+
+	
+	void Start () 
+    {
+	    
+	}
+
+	
+	void Update () 
+    {
+	    
+	}
+}

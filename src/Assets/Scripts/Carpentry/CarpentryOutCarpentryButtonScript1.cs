@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class CarpentryOutCarpentryButtonScript1 : TargetButtonScript 
+{
+	protected override void Reached()
+    {
+        base.Reached();
+        SceneManagerScript.instance.LoadScene("OutCarpentry");
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ClassRoomStartElectionManagerScript : MonoBehaviour 
+{
+	
+	void Start () 
+    {
+	    
+	}
+	
+	
+}

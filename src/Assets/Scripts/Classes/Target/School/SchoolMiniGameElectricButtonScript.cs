@@ -1,0 +1,29 @@
+public class SchoolMiniGameElectricButtonScript : TargetButtonScript
+{
+    protected override void OnUpdate()
+    {
+        base.OnUpdate();
+        if(GameStateScript.isMiniGameSchoolStoreHiddenObjectSolved && !GameStateScript.isMiniGameElectricSolved)
+        {
+            if(!buttonComponent.enabled)
+            {
+                buttonComponent.enabled = true;
+                buttonComponent.targetGraphic.enabled = true;
+            }
+        }
+        else
+        {
+            if(buttonComponent.enabled)
+            {
+                buttonComponent.enabled = false;
+                buttonComponent.targetGraphic.enabled = false;
+            }
+        }
+    }
+
+    protected override void Reached()
+    {
+        base.Reached();
+        SceneManagerScript.instance.LoadScene("MiniGameElectric");
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class HiddenObjectUIItemNameScript : MonoBehaviour
+{
+    [HideInInspector]
+    public int index;
+    public Text textComponent;
+    public Image backgoundImage;
+
+}

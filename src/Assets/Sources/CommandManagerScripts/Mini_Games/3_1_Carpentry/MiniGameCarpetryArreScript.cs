@@ -1,0 +1,58 @@
+using UnityEngine;
+
+public class MiniGameCarpetryArreScript : MonoBehaviour
+{
+    public static MiniGameCarpetryArreScript instance;
+
+    private Collider2D collider2DComponent;
+    private AudioSource audioSourceComponent;
+    private Vector3 lastMouseWorldPositiont;
+    private Vector3 delta;
+    private bool deltaSeted;
+    Vector3 vector3 = new Vector3();
+    void Awake()
+    {
+        instance = this;
+        collider2DComponent = GetComponent<Collider2D>();
+    }
+
+    void Start()
+    {
+        audioSourceComponent = GetComponent<AudioSource>();
+
+    }
+
+    void Update()
+    {
+        if (Input.GetMouseButton(0))
+        {
+            if (!audioSourceComponent.isPlaying)
+            {
+                audioSourceComponent.Play();
+            }
+            Vector3 currentPostition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            if (!deltaSeted)
+            {
+                delta = transform.position - currentPostition;
+                vector3 = transform.position;
+                deltaSeted = true;
+            }
+            lastMouseWorldPositiont = currentPostition;
+            transform.position = currentPostition + delta;
+        }
+        else
+        {
+            deltaSeted = false;
+            if (audioSourceComponent.isPlaying)
+            {
+                audioSourceComponent.Stop();
+            }
+
+        }
+
+
+
+    }
+
+
+}
