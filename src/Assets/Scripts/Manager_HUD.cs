@@ -65,7 +65,7 @@ public class Manager_HUD : MonoBehaviour {
         {
             //This code will execute when the button is clicked.
             Time.timeScale = 1;
-            Manager_Scene.Instance.LoadScene("MiniGameRunner");
+            SceneManagerScript.instance.LoadScene("MiniGameRunner");
         });
 
         //subscribe to the button click
@@ -74,7 +74,7 @@ public class Manager_HUD : MonoBehaviour {
             //This code will execute when the button is clicked.
             Time.timeScale = 1;
 
-            Manager_Scene.Instance.LoadScene("MiniGameRunner");
+            SceneManagerScript.instance.LoadScene("MiniGameRunner");
         });
     }
 
@@ -89,7 +89,7 @@ public class Manager_HUD : MonoBehaviour {
             GameStateScript.isMiniGameRunnerSolved = true;
             GameStateScript.isMiniGameRunnerOpened = true;
 
-            Manager_Scene.Instance.LoadScene("SchoolHall");
+            SceneManagerScript.instance.LoadScene("SchoolHall");
         }
     }
 

@@ -7,7 +7,7 @@ public class EndStoryBoardScript : MonoBehaviour
     {
         StartCoroutine(EndingEnumerator());
 		
-        GameStateScript.showVellera = true;
+        GameStateScript.showBazik = true;
         print("showVellera");
 	}
 
