@@ -12,7 +12,6 @@ namespace UnityEngine
         static int nextInstanceId = 1;
 
         internal bool destroyed;
-        internal bool markedForDestroy;
         internal bool dontDestroyOnLoad;
         readonly int instanceId = nextInstanceId++;
         string objectName = "";
@@ -106,7 +105,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfValue = true;
         internal bool isPrefab;
-        internal bool awakened;
         Transform transformComponent;
 
         public string tag = "Untagged";
@@ -209,7 +207,7 @@ namespace UnityEngine
         {
             foreach (Component c in components)
             {
-                if (c is T t && !c.markedForDestroy)
+                if (c is T t)
                 {
                     return t;
                 }
@@ -219,10 +217,10 @@ namespace UnityEngine
 
         public Component GetComponent(Type type)
         {
-            return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.markedForDestroy);
+            return components.FirstOrDefault(c => type.IsInstanceOfType(c));
         }
 
-        public T[] GetComponents<T>() { return components.Where(c => !c.markedForDestroy).OfType<T>().ToArray(); }
+        public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 
         public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
 
