@@ -20,6 +20,7 @@ namespace Play
             this.output = output;
             Engine.Output = output;
             MenuScenes.Register();
+            SchoolScenes.Register();
         }
 
         public bool Quit { get { return Engine.QuitRequested; } }

@@ -106,7 +106,7 @@ namespace UnityEngine
             PlayCount++;
             playedAt = Time.unscaledTime;
             playingFor = clip != null ? clip.length : 0f;
-            Engine.Print("[sound] " + name + (clip != null ? " " + clip.name : ""));
+            Engine.Print("[sound] " + (clip != null ? clip.name : name));
         }
 
         public void PlayOneShot(AudioClip oneShot)
