@@ -28,6 +28,23 @@ namespace Tests
             host.Start();
         }
 
+        // A save that is in this scene with these flags, continued from the menu.
+        public static Game At(string scene, params string[] flags)
+        {
+            Dictionary<string, object> save = new Dictionary<string, object> { ["lastObnezoSceneName"] = scene };
+            foreach (string flag in flags)
+            {
+                save[flag] = 1;
+            }
+            return new Game(save).Run("click continueButton", "wait 4");
+        }
+
+        public static bool Clickable(string name)
+        {
+            GameObject go = Find(name);
+            return go != null && go.GetComponent<UnityEngine.UI.Button>().enabled && go.GetComponent<UnityEngine.UI.Button>().interactable;
+        }
+
         public Game Run(params string[] commands)
         {
             foreach (string command in commands)

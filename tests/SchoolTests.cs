@@ -7,28 +7,12 @@ namespace Tests
 {
     public class SchoolTests
     {
-        static Game At(string scene, params string[] flags)
-        {
-            Dictionary<string, object> save = new Dictionary<string, object> { ["lastObnezoSceneName"] = scene };
-            foreach (string flag in flags)
-            {
-                save[flag] = 1;
-            }
-            return new Game(save).Run("click continueButton", "wait 4");
-        }
-
         static Vector3 ObnezoAt { get { return Game.Find("Obnezo").transform.position; } }
-
-        static bool Clickable(string name)
-        {
-            GameObject go = Game.Find(name);
-            return go != null && go.GetComponent<Button>().enabled && go.GetComponent<Button>().interactable;
-        }
 
         [Fact]
         public void TapWalksObnezoThereAndWallsStopHimAndHisPlaceIsKept()
         {
-            using (Game game = At("NamazKhane"))
+            using (Game game = Game.At("NamazKhane"))
             {
                 game.Run("tap 2 0", "wait 2");
                 Assert.InRange(ObnezoAt.x, 1.4f, 2.6f);
@@ -47,9 +31,9 @@ namespace Tests
         [Fact]
         public void PrayerRoomTeacherTalksThenTheHallDoorOpens()
         {
-            using (Game game = At("NamazKhane"))
+            using (Game game = Game.At("NamazKhane"))
             {
-                Assert.False(Clickable("NamanzKhaneSchoolHallScript"));
+                Assert.False(Game.Clickable("NamanzKhaneSchoolHallScript"));
                 game.Run("click PrayerRoomTeacherButtonScript", "wait 3");
                 Assert.True(game.Printed("[sound] weLostMoneyPart1AudioSource"));
                 game.Run("click NamanzKhaneSchoolHallScript", "wait 31");
@@ -64,27 +48,27 @@ namespace Tests
         [Fact]
         public void SchoolHallDoorsFollowTheFlags()
         {
-            using (Game game = At("SchoolHall", "isTalkedWithTeacher"))
+            using (Game game = Game.At("SchoolHall", "isTalkedWithTeacher"))
             {
                 Assert.True(Game.Find("SchoolHallClassButtonScript") == null);
                 game.Run("click SchoolHallSchoolButtonScript", "wait 7");
                 Assert.Equal("School", game.Scene);
             }
-            using (Game game = At("SchoolHall", "isTalkedWithTeacher", "isTalkedWithHamkelasiInSchool"))
+            using (Game game = Game.At("SchoolHall", "isTalkedWithTeacher", "isTalkedWithHamkelasiInSchool"))
             {
                 game.Run("click SchoolHallClassButtonScript", "wait 7");
                 Assert.Equal("MiniGameClassRoom", game.Scene);
             }
-            using (Game game = At("SchoolHall", "isBagWatched"))
+            using (Game game = Game.At("SchoolHall", "isBagWatched"))
             {
-                Assert.False(Clickable("SchoolHallSchoolButtonScript"));
+                Assert.False(Game.Clickable("SchoolHallSchoolButtonScript"));
             }
         }
 
         [Fact]
         public void ClassRoomCinematicTeacherTalksThenBackToSchoolHall()
         {
-            using (Game game = At("ClassRoomCinematic", "isBagWatched"))
+            using (Game game = Game.At("ClassRoomCinematic", "isBagWatched"))
             {
                 game.Run("wait 7");
                 Assert.False(GameStateScript.isTalkedWithTeacherInSchoolHall);
@@ -92,14 +76,14 @@ namespace Tests
                 game.Run("wait 6");
                 Assert.True(GameStateScript.isTalkedWithTeacherInSchoolHall);
                 Assert.Equal("SchoolHall", game.Scene);
-                Assert.True(Clickable("SchoolHallSchoolButtonScript"));
+                Assert.True(Game.Clickable("SchoolHallSchoolButtonScript"));
             }
         }
 
         [Fact]
         public void SortingEveryItemSolvesTheClassRoomGame()
         {
-            using (Game game = At("MiniGameClassRoom"))
+            using (Game game = Game.At("MiniGameClassRoom"))
             {
                 game.Run("tap -4.5 0", "tap -1.5 0", "tap 1.5 0", "wait 2");
                 Assert.False(GameStateScript.isMiniGameClassRoomSolved);
@@ -114,7 +98,7 @@ namespace Tests
         [Fact]
         public void ElectionYesShowsTheBagsAndFinishGoesToTheCinematic()
         {
-            using (Game game = At("ClassRoom", "isMiniGameClassRoomSolved"))
+            using (Game game = Game.At("ClassRoom", "isMiniGameClassRoomSolved"))
             {
                 game.Run("click yesButton", "wait 2.5");
                 Assert.True(GameStateScript.isBagWatched);
@@ -129,14 +113,14 @@ namespace Tests
         [Fact]
         public void ClassRoomDoorLeadsToTheRunnerBeforeTheBagsAndToTheHallAfter()
         {
-            using (Game game = At("ClassRoom", "isMiniGameClassRoomSolved"))
+            using (Game game = Game.At("ClassRoom", "isMiniGameClassRoomSolved"))
             {
                 game.Run("click noButton", "click ClassRoomDoorButtonScript", "wait 4");
                 Assert.True(game.Printed("[sound] ifIFoundHimPart1AudioSource"));
                 game.Run("wait 20");
                 Assert.True(game.Printed("[scene] MiniGameRunnerTutorial"));
             }
-            using (Game game = At("ClassRoom", "isMiniGameClassRoomSolved", "isBagWatched"))
+            using (Game game = Game.At("ClassRoom", "isMiniGameClassRoomSolved", "isBagWatched"))
             {
                 game.Run("click noButton", "click ClassRoomDoorButtonScript", "wait 8");
                 Assert.Equal("SchoolHall", game.Scene);
@@ -146,33 +130,33 @@ namespace Tests
         [Fact]
         public void SchoolTargetsAppearAsTheirFlagsSay()
         {
-            using (Game game = At("School", "isMiniGameClassRoomSolved"))
+            using (Game game = Game.At("School", "isMiniGameClassRoomSolved"))
             {
-                Assert.True(Clickable("SchoolTeacherButtonScript"));
-                Assert.True(Clickable("SchoolHamkelasiButtonScript"));
-                Assert.False(Clickable("SchoolMiniGameSchoolStoreHiddenObjectButtonScript"));
-                Assert.False(Clickable("SchoolHomeButtonScript"));
+                Assert.True(Game.Clickable("SchoolTeacherButtonScript"));
+                Assert.True(Game.Clickable("SchoolHamkelasiButtonScript"));
+                Assert.False(Game.Clickable("SchoolMiniGameSchoolStoreHiddenObjectButtonScript"));
+                Assert.False(Game.Clickable("SchoolHomeButtonScript"));
                 Assert.True(Game.Find("normalBackgroundGameObject") != null);
                 game.Run("click SchoolTeacherButtonScript", "wait 17");
                 Assert.True(GameStateScript.isTalkedWithTeacherInSchool);
-                Assert.True(Clickable("SchoolMiniGameSchoolStoreHiddenObjectButtonScript"));
+                Assert.True(Game.Clickable("SchoolMiniGameSchoolStoreHiddenObjectButtonScript"));
                 game.Run("click SchoolMiniGameSchoolStoreHiddenObjectButtonScript", "wait 8");
                 Assert.Equal("MiniGameSchoolStoreHiddenObject", game.Scene);
             }
-            using (Game game = At("School", "isTalkedWithHamkelasiInSchool", "isMiniGameSchoolStoreHiddenObjectSolved", "isTalkedWithCarpenter", "isGoToSchoolWithBus", "isTalkedWithTeacherInSchool2"))
+            using (Game game = Game.At("School", "isTalkedWithHamkelasiInSchool", "isMiniGameSchoolStoreHiddenObjectSolved", "isTalkedWithCarpenter", "isGoToSchoolWithBus", "isTalkedWithTeacherInSchool2"))
             {
                 Assert.True(Game.Find("SchoolHamkelasiButtonScript") == null);
                 Assert.True(Game.Find("SchoolTeacherButtonScript") == null);
-                Assert.True(Clickable("SchoolMiniGameElectricButtonScript"));
-                Assert.True(Clickable("SchoolMiniGameLampsButtonScript"));
-                Assert.False(Clickable("SchoolTeacherButton2Script"));
+                Assert.True(Game.Clickable("SchoolMiniGameElectricButtonScript"));
+                Assert.True(Game.Clickable("SchoolMiniGameLampsButtonScript"));
+                Assert.False(Game.Clickable("SchoolTeacherButton2Script"));
                 Assert.True(Game.Find("sunsetBackgroundGameObject") != null);
                 Assert.True(Game.Find("hamkelasi1GameObject") != null);
                 Assert.True(Game.Find("SchoolHamkelasiAndTeacherBeforMiniGameElectricScript") != null);
             }
-            using (Game game = At("School", "isTalkedWithTeacherInSchoolHall"))
+            using (Game game = Game.At("School", "isTalkedWithTeacherInSchoolHall"))
             {
-                Assert.True(Clickable("SchoolHomeButtonScript"));
+                Assert.True(Game.Clickable("SchoolHomeButtonScript"));
                 Assert.True(Game.Find("SchoolHamkelasiAndTeacherBeforMiniGameElectricScript") == null);
                 game.Run("click SchoolHomeButtonScript", "wait 8");
                 Assert.True(game.Printed("[scene] OutHome"));
@@ -182,7 +166,7 @@ namespace Tests
         [Fact]
         public void SchoolTeacherSecondDialogAfterTheBusRide()
         {
-            using (Game game = At("School", "isGoToSchoolWithBus"))
+            using (Game game = Game.At("School", "isGoToSchoolWithBus"))
             {
                 game.Run("click SchoolTeacherButton2Script", "wait 12");
                 Assert.True(game.Printed("[sound] iCanCollectSomeMoney1"));
@@ -195,7 +179,7 @@ namespace Tests
         [Fact]
         public void SchoolStoreHiddenObjectsCountAndSolve()
         {
-            using (Game game = At("MiniGameSchoolStoreHiddenObject"))
+            using (Game game = Game.At("MiniGameSchoolStoreHiddenObject"))
             {
                 Assert.Equal("0/4", game.Get<Text>("counterText").text);
                 game.Run("tap -6 -1", "tap -6 -1", "tap -2 1", "tap 2 -1");

@@ -21,6 +21,7 @@ namespace Play
             Engine.Output = output;
             MenuScenes.Register();
             SchoolScenes.Register();
+            HomeScenes.Register();
         }
 
         public bool Quit { get { return Engine.QuitRequested; } }

@@ -35,21 +35,27 @@ namespace Play
             wall.AddComponent<BoxCollider2D>().size = new Vector2(1, 10);
         }
 
-        // A target: its trigger on the floor at x, a canvas under it and the Button with the script, named after the script.
+        // A target: a holder on the floor at x with the trigger under it, a canvas under the trigger and the
+        // Button with the script (and an AudioSource), named after the script.
         public static T Target<T>(float x, string name = null) where T : TargetButtonScript, new()
         {
             name = name ?? typeof(T).Name;
-            GameObject root = Kit.Obj(name + "Trigger", null, x, FloorY);
+            GameObject holder = Kit.Obj(name + "Holder", null, x, FloorY);
+            GameObject root = Kit.Obj(name + "Trigger", holder.transform);
             BoxCollider2D trigger = root.AddComponent<BoxCollider2D>();
             trigger.isTrigger = true;
             trigger.size = new Vector2(1, 2);
             Button button = Kit.Button(name, Kit.Obj("canvas", root.transform).transform);
+            Kit.Audio(button.gameObject, name);
             T script = button.gameObject.AddComponent<T>();
             script.triggerCollider2D = trigger;
-            FieldInfo field = typeof(T).GetField("obnezoAnimator");
-            if (field != null && obnezoAnimator)
+            foreach (string fieldName in new[] { "obnezoAnimator", "obnezoAnimatorComponent" })
             {
-                field.SetValue(script, obnezoAnimator);
+                FieldInfo field = typeof(T).GetField(fieldName);
+                if (field != null && obnezoAnimator)
+                {
+                    field.SetValue(script, obnezoAnimator);
+                }
             }
             return script;
         }
