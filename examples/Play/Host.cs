@@ -22,6 +22,7 @@ namespace Play
             MenuScenes.Register();
             SchoolScenes.Register();
             HomeScenes.Register();
+            PuzzleScenes.Register();
         }
 
         public bool Quit { get { return Engine.QuitRequested; } }
