@@ -23,6 +23,7 @@ namespace Play
             SchoolScenes.Register();
             HomeScenes.Register();
             PuzzleScenes.Register();
+            ActionScenes.Register();
         }
 
         public bool Quit { get { return Engine.QuitRequested; } }
@@ -173,6 +174,10 @@ namespace Play
             StringBuilder line = new StringBuilder(go.name);
             Vector3 p = go.transform.position;
             line.Append(" at ").Append(p.x.ToString("0.00", CultureInfo.InvariantCulture)).Append(',').Append(p.y.ToString("0.00", CultureInfo.InvariantCulture));
+            if (p.z != 0)
+            {
+                line.Append(',').Append(p.z.ToString("0.00", CultureInfo.InvariantCulture));
+            }
             foreach (Component c in go.GetComponents<Component>())
             {
                 switch (c)

@@ -197,6 +197,7 @@ public class GameManager : MonoBehaviour
                 if (!GameStateScript.helpInfoDisplayed[4])
                 {
                     helpInfoGameObject.SetActive(true);
+                    GameStateScript.helpInfoDisplayed[4] = true;
                 }
                 else
                 {

@@ -623,6 +623,7 @@ namespace UnityEngine
         {
             if (Input.GetMouseButtonDown(0))
             {
+                SendToPointerAreas(EventSystems.EventTriggerType.PointerDown);
                 mouseTarget = TopColliderAt(Input.mousePosition);
                 if (mouseTarget != null)
                 {
@@ -633,10 +634,22 @@ namespace UnityEngine
             {
                 SendToScripts(mouseTarget.gameObject, "OnMouseDrag", null);
             }
+            if (Input.GetMouseButtonUp(0))
+            {
+                SendToPointerAreas(EventSystems.EventTriggerType.PointerUp);
+            }
             if (Input.GetMouseButtonUp(0) && mouseTarget)
             {
                 SendToScripts(mouseTarget.gameObject, "OnMouseUp", null);
                 mouseTarget = null;
+            }
+        }
+
+        static void SendToPointerAreas(EventSystems.EventTriggerType type)
+        {
+            foreach (EventSystems.EventTrigger area in All<EventSystems.EventTrigger>())
+            {
+                area.Send(type);
             }
         }
 
@@ -662,11 +675,12 @@ namespace UnityEngine
             return hits.OrderBy(h => h.z).Select(h => h.collider).FirstOrDefault();
         }
 
+        // Mouse messages go to enabled scripts; physics messages to disabled ones too.
         static void SendToScripts(GameObject go, string message, object argument)
         {
             foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToList())
             {
-                if (mb.enabled && Live(mb))
+                if ((mb.enabled || !message.StartsWith("OnMouse")) && mb.awakeCalled && Live(mb))
                 {
                     Call(mb, message, argument);
                 }
@@ -758,9 +772,10 @@ namespace UnityEngine
                 string phase = contacts2D.Contains((a, b)) ? "Stay" : "Enter";
                 Message2D(a, b, phase);
             }
+            // Disabling, deactivating or destroying a collider sends no exit.
             foreach ((Collider2D a, Collider2D b) in contacts2D)
             {
-                if (!now.Contains((a, b)) && a && b)
+                if (!now.Contains((a, b)) && colliders.Contains(a) && colliders.Contains(b))
                 {
                     Message2D(a, b, "Exit");
                 }
@@ -812,7 +827,7 @@ namespace UnityEngine
             }
             foreach ((Collider a, Collider b) in contacts3D)
             {
-                if (!now.Contains((a, b)) && a && b)
+                if (!now.Contains((a, b)) && colliders.Contains(a) && colliders.Contains(b))
                 {
                     SendToScripts(a.gameObject, "OnTriggerExit", b);
                     SendToScripts(b.gameObject, "OnTriggerExit", a);

@@ -82,6 +82,41 @@ namespace UnityEngine.EventSystems
     {
         public Vector2 position;
     }
+
+    public enum EventTriggerType
+    {
+        PointerDown,
+        PointerUp
+    }
+
+    // A pointer area as a scene wires it: the engine sends it every press and release of the mouse.
+    public class EventTrigger : MonoBehaviour
+    {
+        [Serializable]
+        public class TriggerEvent : UnityEvent<BaseEventData>
+        {
+        }
+
+        [Serializable]
+        public class Entry
+        {
+            public EventTriggerType eventID;
+            public TriggerEvent callback = new TriggerEvent();
+        }
+
+        public List<Entry> triggers = new List<Entry>();
+
+        internal void Send(EventTriggerType type)
+        {
+            foreach (Entry entry in triggers.ToArray())
+            {
+                if (entry.eventID == type)
+                {
+                    entry.callback.Invoke(new PointerEventData { position = Input.mousePosition });
+                }
+            }
+        }
+    }
 }
 
 namespace UnityEngine.UI

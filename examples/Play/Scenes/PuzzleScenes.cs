@@ -87,7 +87,7 @@ namespace Play
         }
 
         // The success panel with its time and buttons, and the game-over panel, both closed.
-        static void ResultPanels(MonoBehaviour ground)
+        public static void ResultPanels(MonoBehaviour ground)
         {
             Type type = ground.GetType();
             GameObject success = Kit.Panel("successResultPanelGameObject", ground.transform);

@@ -104,6 +104,7 @@ public class MiniGameEggCollectManagerScript : MonoBehaviour {
                     if (!GameStateScript.helpInfoDisplayed[4])
                     {
                         helpInfoGameObject.SetActive(true);
+                        GameStateScript.helpInfoDisplayed[4] = true;
                     }
                     else {
                         recordResultPanelGameObject.SetActive(true);

@@ -190,6 +190,7 @@ public class MiniGameLampsManagerScript : MonoBehaviour
                     if (!GameStateScript.helpInfoDisplayed[4])
                     {
                         helpInfoGameObject.SetActive(true);
+                        GameStateScript.helpInfoDisplayed[4] = true;
                     }
                     else
                     {
