@@ -24,6 +24,7 @@ namespace Play
             HomeScenes.Register();
             PuzzleScenes.Register();
             ActionScenes.Register();
+            RunnerScenes.Register();
         }
 
         public bool Quit { get { return Engine.QuitRequested; } }
@@ -32,10 +33,7 @@ namespace Play
         public void Start()
         {
             Engine.Reset();
-            foreach (Type type in typeof(GameStateScript).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition))
-            {
-                ResetStatics(type);
-            }
+            ResetStatics();
             PlayerPrefs.Reload();
             UnityEngine.Random.InitState(1);
             Engine.Boot("Boot");
@@ -43,19 +41,31 @@ namespace Play
             Engine.Frame();
         }
 
-        static void ResetStatics(Type type)
+        // The game's statics as they stood before it first ran, so that every start begins from them.
+        static Dictionary<FieldInfo, object> firstStatics;
+
+        static void ResetStatics()
         {
-            if (type.TypeInitializer != null)
+            IEnumerable<FieldInfo> fields = typeof(GameStateScript).Assembly.GetTypes()
+                .Where(t => !t.IsGenericTypeDefinition)
+                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                .Where(f => !f.IsLiteral && !f.IsInitOnly);
+            if (firstStatics == null)
             {
-                type.TypeInitializer.Invoke(null, null);
-                return;
+                firstStatics = fields.ToDictionary(f => f, f => f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null));
             }
-            foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            foreach (KeyValuePair<FieldInfo, object> first in firstStatics)
             {
-                if (!f.IsLiteral && !f.IsInitOnly)
+                object value = first.Value;
+                if (value is Array array)
                 {
-                    f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+                    value = array.Clone();
                 }
+                else if (value is System.Collections.IDictionary)
+                {
+                    value = Activator.CreateInstance(value.GetType());
+                }
+                first.Key.SetValue(null, value);
             }
         }
 

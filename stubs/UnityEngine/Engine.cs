@@ -772,10 +772,10 @@ namespace UnityEngine
                 string phase = contacts2D.Contains((a, b)) ? "Stay" : "Enter";
                 Message2D(a, b, phase);
             }
-            // Disabling, deactivating or destroying a collider sends no exit.
+            // 2D physics calls back when a collider is disabled (Physics2D.callbacksOnDisable is on by default).
             foreach ((Collider2D a, Collider2D b) in contacts2D)
             {
-                if (!now.Contains((a, b)) && colliders.Contains(a) && colliders.Contains(b))
+                if (!now.Contains((a, b)))
                 {
                     Message2D(a, b, "Exit");
                 }
@@ -825,6 +825,7 @@ namespace UnityEngine
                 SendToScripts(a.gameObject, "OnTrigger" + phase, b);
                 SendToScripts(b.gameObject, "OnTrigger" + phase, a);
             }
+            // 3D physics sends no exit when a collider is disabled, deactivated or destroyed.
             foreach ((Collider a, Collider b) in contacts3D)
             {
                 if (!now.Contains((a, b)) && colliders.Contains(a) && colliders.Contains(b))

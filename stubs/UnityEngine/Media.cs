@@ -43,8 +43,11 @@ namespace UnityEngine
 
         public void Play(string stateName)
         {
+            if (LastState != stateName)
+            {
+                Record("play " + stateName);
+            }
             LastState = stateName;
-            Record("play " + stateName);
         }
 
         public void Play(int stateNameHash) { Play(LastState == "" ? "default" : LastState); }

@@ -1,0 +1,97 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    public class RunnerTests
+    {
+        [Fact]
+        public void CatchingTheThiefThreeTimesEndsTheChaseInSchoolHall()
+        {
+            using (Game game = Game.At("MiniGameRunnerTutorial"))
+            {
+                game.Run("wait 6", "click nextButton", "wait 4");
+                Assert.Equal("MiniGameRunner", game.Scene);
+                for (int i = 0; i < 40 && game.Scene == "MiniGameRunner"; i++)
+                {
+                    game.Run("press 0 0", "move 0 2", "wait 0.2", "release", "wait 2");
+                }
+                Assert.True(game.Count("I Dead [Controller_Health]") >= 3);
+                Assert.True(GameStateScript.isMiniGameRunnerSolved);
+                Assert.True(GameStateScript.isMiniGameRunnerOpened);
+                Assert.Equal("SchoolHall", game.Scene);
+            }
+        }
+
+        [Fact]
+        public void JumpsOnlyFromTheGround()
+        {
+            using (Game game = Game.At("MiniGameRunnerTutorial"))
+            {
+                game.Run("key UpArrow", "wait 0.1", "key UpArrow", "key DownArrow");
+                Assert.Equal(1, game.Count("MiniGameRunnderObnezoDozdScript: trigger Jump"));
+                Assert.Equal(1, game.Count("MiniGameRunnderObnezoDozdScript: trigger Slide"));
+            }
+            using (Game game = Game.At("MiniGameRunner"))
+            {
+                game.Run("press 0 0", "move 0 2", "wait 0.3", "release");
+                Transform player = Game.Find("Controller_Player").transform;
+                Assert.True(player.position.y > 1);
+                game.Run("press 0 2", "move 0 4", "wait 0.3", "release", "wait 0.1");
+                Assert.Equal(1, game.Count("Controller_Player: play Mahdiar_Jump"));
+                game.Run("wait 2", "press 0 2", "move 0 0", "wait 0.3", "release");
+                Assert.True(game.Printed("Controller_Player: play Mahdiar_Slide"));
+            }
+        }
+
+        [Fact]
+        public void TheThiefDiesAfterTwoSecondsOfContactOrWhenLeftBehindAndIsRebornAhead()
+        {
+            using (Game game = Game.At("MiniGameRunner"))
+            {
+                GameObject thief = Game.Find("Controller_Health");
+                for (int i = 0; i < 300 && !game.Printed("Killig [Controller_Health]"); i++)
+                {
+                    game.Run("wait 0.02");
+                }
+                thief.GetComponent<Controller_Move>().RunSpeed = Controller_Player.Instance.RunSpeed;
+                game.Run("wait 1.9");
+                Assert.False(thief.GetComponent<Controller_Health>().Dead);
+                game.Run("wait 0.3");
+                Assert.Equal(1, Manager_HUD.Instance.EnemyKills);
+                game.Run("wait 1");
+                Assert.True(thief.transform.position.x > Controller_Player.Instance.transform.position.x + 25);
+
+                thief.GetComponent<Controller_Move>().RunSpeed = 0;
+                for (int i = 0; i < 1000 && Manager_HUD.Instance.EnemyKills < 2; i++)
+                {
+                    game.Run("wait 0.02");
+                }
+                Assert.Equal(2, Manager_HUD.Instance.EnemyKills);
+                Assert.True(Manager_Gameplay.Instance.DistanceBetweenPlayerAndEnemy > 7);
+                Assert.Equal("2", game.Get<Text>("TextEnemyKills").text);
+            }
+        }
+
+        [Fact]
+        public void TheBoostChargesThenSpeedsThePlayerUntilItIsSpent()
+        {
+            using (Game game = Game.At("MiniGameRunner"))
+            {
+                float speed = Controller_Player.Instance.RunSpeed;
+                game.Run("click boostButton");
+                Assert.Equal(speed, Controller_Player.Instance.RunSpeed);
+                game.Run("wait 5.2");
+                Assert.True(game.Get<Image>("boostImage").fillAmount >= 1);
+                game.Run("click boostButton");
+                Assert.Equal(speed + 3, Controller_Player.Instance.RunSpeed);
+                Assert.Equal(Controller_Player.MahdiarStateEnum.Mahdiar_Morgh, Controller_Player.Instance.MahdiarStateState);
+                game.Run("wait 1.2");
+                Assert.Equal(speed, Controller_Player.Instance.RunSpeed);
+                Assert.False(Game.Find("boostButton").GetComponent<Controller_Boost>().BoostAviable);
+            }
+        }
+    }
+}
