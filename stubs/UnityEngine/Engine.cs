@@ -493,10 +493,6 @@ namespace UnityEngine
                 {
                     co.waiting = new WaitForSeconds(wait.seconds) { resumeAt = Time.time + wait.seconds };
                 }
-                else if (yielded is WaitForSecondsRealtime waitReal)
-                {
-                    co.waiting = new WaitForSecondsRealtime(waitReal.seconds) { resumeAt = Time.unscaledTime + waitReal.seconds };
-                }
                 else
                 {
                     co.waiting = yielded;
@@ -522,17 +518,9 @@ namespace UnityEngine
             {
                 return Time.time >= ws.resumeAt - 1e-5f;
             }
-            if (w is WaitForSecondsRealtime wr)
-            {
-                return Time.unscaledTime >= wr.resumeAt - 1e-5f;
-            }
             if (w is Coroutine other)
             {
                 return other.done || other.stopped;
-            }
-            if (w is CustomYieldInstruction custom)
-            {
-                return !custom.keepWaiting;
             }
             if (w is WWW www)
             {
@@ -792,8 +780,8 @@ namespace UnityEngine
             }
             else
             {
-                SendToScripts(a.gameObject, "OnCollision" + phase + "2D", new Collision2D(b, a));
-                SendToScripts(b.gameObject, "OnCollision" + phase + "2D", new Collision2D(a, b));
+                SendToScripts(a.gameObject, "OnCollision" + phase + "2D", new Collision2D(b));
+                SendToScripts(b.gameObject, "OnCollision" + phase + "2D", new Collision2D(a));
             }
         }
 

@@ -23,8 +23,6 @@ namespace UnityEngine
             Record("trigger " + name);
         }
 
-        public void ResetTrigger(string name) { parameters.Remove(name); }
-
         public void SetBool(string name, bool value)
         {
             if (!(parameters.TryGetValue(name, out object old) && old is bool b && b == value))
@@ -34,12 +32,7 @@ namespace UnityEngine
             parameters[name] = value;
         }
 
-        public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
-
         public void SetFloat(string name, float value) { parameters[name] = value; }
-        public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) && v is float f ? f : 0f; }
-        public void SetInteger(string name, int value) { parameters[name] = value; }
-        public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) && v is int i ? i : 0; }
 
         public void Play(string stateName)
         {
@@ -75,7 +68,6 @@ namespace UnityEngine
         public AnimatorStateInfo(string state) { this.state = state; }
 
         public bool IsName(string name) { return state == name; }
-        public float normalizedTime { get { return 0f; } }
     }
 
     public class AudioClip : Object
@@ -118,14 +110,10 @@ namespace UnityEngine
             Engine.Print("[sound] " + name + " " + (oneShot != null ? oneShot.name : ""));
         }
 
-        public void PlayOneShot(AudioClip oneShot, float volumeScale) { PlayOneShot(oneShot); }
-
         public void Stop()
         {
             playingFor = 0f;
         }
-
-        public void Pause() { Stop(); }
 
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
         {
@@ -149,14 +137,10 @@ namespace UnityEngine
         }
     }
 
-    public class Texture2D : Object
-    {
-    }
-
     // A blank placeholder with a size in world units.
     public class Sprite : Object
     {
-        public Vector2 size = Vector2.one;
+        public Vector2 size = new Vector2(1, 1);
 
         public Sprite(string name)
         {
@@ -208,8 +192,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
-        public bool orthographic = true;
-        public Color backgroundColor = Color.black;
 
         // The camera tagged MainCamera.
         public static Camera main
@@ -223,6 +205,5 @@ namespace UnityEngine
 
         // Screen and world share their units here.
         public Vector3 ScreenToWorldPoint(Vector3 position) { return position; }
-        public Vector3 WorldToScreenPoint(Vector3 position) { return position; }
     }
 }

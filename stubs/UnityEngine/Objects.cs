@@ -185,8 +185,6 @@ namespace UnityEngine
             }
         }
 
-        public bool CompareTag(string value) { return tag == value; }
-
         public T AddComponent<T>() where T : Component, new()
         {
             T c = new T();
@@ -244,19 +242,6 @@ namespace UnityEngine
             }
         }
 
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transformComponent; t != null; t = t.parent)
-            {
-                T c = t.gameObject.GetComponent<T>();
-                if (c != null)
-                {
-                    return c;
-                }
-            }
-            return default(T);
-        }
-
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
@@ -277,17 +262,10 @@ namespace UnityEngine
             }
         }
 
-        public static GameObject Find(string name)
-        {
-            return Engine.SceneObjects().FirstOrDefault(go => go.name == name && go.activeInHierarchy);
-        }
-
         public static GameObject FindGameObjectWithTag(string tag)
         {
             return Engine.SceneObjects().FirstOrDefault(go => go.tag == tag && go.activeInHierarchy);
         }
-
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
@@ -320,13 +298,11 @@ namespace UnityEngine
             set { if (owner != null) { owner.name = value; } else { base.name = value; } }
         }
 
-        public bool CompareTag(string value) { return owner.tag == value; }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
         public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
-        public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
         public void SendMessage(string methodName) { owner.SendMessage(methodName); }
         public void SendMessage(string methodName, SendMessageOptions options) { owner.SendMessage(methodName, options); }
         public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
@@ -376,7 +352,6 @@ namespace UnityEngine
         public static void print(object message) { Debug.Log(message); }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-        public Coroutine StartCoroutine(string methodName) { return Engine.StartCoroutine(this, (IEnumerator)Engine.Invoke(this, methodName, null)); }
 
         public void StopCoroutine(Coroutine routine)
         {
@@ -386,30 +361,10 @@ namespace UnityEngine
             }
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in coroutines)
-            {
-                if (c.root == routine)
-                {
-                    c.stopped = true;
-                }
-            }
-        }
-
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine c in coroutines)
-            {
-                c.stopped = true;
-            }
-        }
-
         public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1f); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { invocations.Clear(); }
         public void CancelInvoke(string methodName) { invocations.RemoveAll(i => i.method == methodName); }
-        public bool IsInvoking() { return invocations.Count > 0; }
         public bool IsInvoking(string methodName) { return invocations.Any(i => i.method == methodName); }
 
         internal override void ResetCopy()
@@ -506,12 +461,6 @@ namespace UnityEngine
             set { localScaleValue = value; }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return localRotationValue.eulerAngles; }
-            set { localRotationValue = Quaternion.Euler(value); }
-        }
-
         Vector3 TransformFromLocal(Vector3 local)
         {
             return localRotationValue * new Vector3(local.x * localScaleValue.x, local.y * localScaleValue.y, local.z * localScaleValue.z) + localPositionValue;
@@ -569,8 +518,6 @@ namespace UnityEngine
         }
 
         public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
 
         public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
 
@@ -579,9 +526,9 @@ namespace UnityEngine
             position += relativeTo == Space.Self ? rotation * translation : translation;
         }
 
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-
         public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
+
+        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 
         public void Rotate(Vector3 eulers, Space relativeTo)
         {
@@ -596,13 +543,6 @@ namespace UnityEngine
             }
         }
 
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-
-        public void LookAt(Transform target) { }
-    }
-
-    public class RectTransform : Transform
-    {
     }
 
     public enum Space

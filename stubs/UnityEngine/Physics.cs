@@ -12,13 +12,6 @@ namespace UnityEngine
         Impulse
     }
 
-    public enum RigidbodyType2D
-    {
-        Dynamic,
-        Kinematic,
-        Static
-    }
-
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
@@ -80,22 +73,12 @@ namespace UnityEngine
 
     public class BoxCollider2D : Collider2D
     {
-        public Vector2 size = Vector2.one;
+        public Vector2 size = new Vector2(1, 1);
 
         internal override Vector2[] LocalCorners()
         {
             Vector2 h = size * 0.5f;
             return new[] { new Vector2(-h.x, -h.y), new Vector2(h.x, h.y) };
-        }
-    }
-
-    public class CircleCollider2D : Collider2D
-    {
-        public float radius = 0.5f;
-
-        internal override Vector2[] LocalCorners()
-        {
-            return new[] { new Vector2(-radius, -radius), new Vector2(radius, radius) };
         }
     }
 
@@ -112,20 +95,11 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float angularVelocity;
         public float gravityScale = 1f;
         public float mass = 1f;
         public float drag;
-        public float angularDrag = 0.05f;
         public bool isKinematic;
-        public bool freezeRotation;
         internal bool sleeping;
-
-        public RigidbodyType2D bodyType
-        {
-            get { return isKinematic ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
-            set { isKinematic = value != RigidbodyType2D.Dynamic; }
-        }
 
         public Vector2 position
         {
@@ -142,37 +116,22 @@ namespace UnityEngine
             velocity += mode == ForceMode2D.Impulse ? force / m : force * (Time.fixedDeltaTime / m);
         }
 
-        public void MovePosition(Vector2 target) { position = target; }
         public void Sleep() { sleeping = true; velocity = Vector2.zero; }
         public void WakeUp() { sleeping = false; }
-        public bool IsSleeping() { return sleeping; }
     }
 
     public class Collision2D
     {
         readonly Collider2D other;
-        readonly Collider2D own;
 
-        public Collision2D(Collider2D other, Collider2D own)
+        public Collision2D(Collider2D other)
         {
             this.other = other;
-            this.own = own;
         }
 
         public Collider2D collider { get { return other; } }
-        public Collider2D otherCollider { get { return own; } }
         public GameObject gameObject { get { return other.gameObject; } }
         public Transform transform { get { return other.transform; } }
-        public Rigidbody2D rigidbody { get { return other.attachedRigidbody; } }
-        public Vector2 relativeVelocity
-        {
-            get
-            {
-                Vector2 a = other.attachedRigidbody != null ? other.attachedRigidbody.velocity : Vector2.zero;
-                Vector2 b = own.attachedRigidbody != null ? own.attachedRigidbody.velocity : Vector2.zero;
-                return a - b;
-            }
-        }
     }
 
     public struct RaycastHit2D
@@ -196,11 +155,6 @@ namespace UnityEngine
         {
             Vector2 end = origin + direction.normalized * distance;
             return Cast(origin, end).ToArray();
-        }
-
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
-        {
-            return RaycastAll(origin, direction, distance).FirstOrDefault();
         }
 
         public static RaycastHit2D Linecast(Vector2 start, Vector2 end)
@@ -290,10 +244,4 @@ namespace UnityEngine
         }
     }
 
-    public class Rigidbody : Component
-    {
-        public bool isKinematic;
-        public bool useGravity = true;
-        public Vector3 velocity;
-    }
 }

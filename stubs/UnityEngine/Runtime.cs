@@ -19,7 +19,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly System.Collections.IEnumerator root;
         internal readonly Stack<System.Collections.IEnumerator> stack = new Stack<System.Collections.IEnumerator>();
         internal object waiting;
         internal bool stopped;
@@ -29,7 +28,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, System.Collections.IEnumerator routine)
         {
             this.owner = owner;
-            root = routine;
             if (routine != null)
             {
                 stack.Push(routine);
@@ -45,25 +43,12 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForSecondsRealtime : YieldInstruction
-    {
-        internal readonly float seconds;
-        internal float resumeAt;
-
-        public WaitForSecondsRealtime(float time) { seconds = time; }
-    }
-
     public sealed class WaitForEndOfFrame : YieldInstruction
     {
     }
 
     public sealed class WaitForFixedUpdate : YieldInstruction
     {
-    }
-
-    public abstract class CustomYieldInstruction
-    {
-        public abstract bool keepWaiting { get; }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -83,22 +68,9 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Field)]
-    public class TooltipAttribute : Attribute
-    {
-        public TooltipAttribute(string tooltip) { }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
     public class RangeAttribute : Attribute
     {
         public RangeAttribute(float min, float max) { }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SpaceAttribute : Attribute
-    {
-        public SpaceAttribute() { }
-        public SpaceAttribute(float height) { }
     }
 
     [AttributeUsage(AttributeTargets.Method)]
@@ -112,11 +84,6 @@ namespace UnityEngine
     {
     }
 
-    [AttributeUsage(AttributeTargets.Class)]
-    public class RequireComponent : Attribute
-    {
-        public RequireComponent(Type type) { }
-    }
 
     public static class Time
     {
@@ -333,21 +300,11 @@ namespace UnityEngine
             return Values.TryGetValue(key, out JsonNode v) && v is JsonValue jv && jv.TryGetValue(out string s) ? s : defaultValue;
         }
 
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-
-        public static void DeleteKey(string key)
-        {
-            Values.Remove(key);
-            Save();
-        }
-
         public static void DeleteAll()
         {
             Values.Clear();
             Save();
         }
-
-        public static void Save(bool unused) { Save(); }
 
         // Forgets what was read, so the next call reads the file again (a restart of the player).
         public static void Reload() { values = null; }
@@ -401,12 +358,6 @@ namespace UnityEngine
         }
     }
 
-    public static class Screen
-    {
-        public static int width { get { return 1920; } }
-        public static int height { get { return 1080; } }
-    }
-
     public class TextAsset : Object
     {
         readonly string content;
@@ -421,14 +372,12 @@ namespace UnityEngine
         static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
 
         public static T FromJson<T>(string json) { return JsonSerializer.Deserialize<T>(json, options); }
-        public static string ToJson(object obj) { return JsonSerializer.Serialize(obj, obj.GetType(), options); }
     }
 
     // Fetches its URL with HttpClient when made; HTTP_PROXY (or http_proxy) points it at a proxy.
     public class WWW : IDisposable
     {
         public string text { get; private set; } = "";
-        public string error { get; private set; }
         public bool isDone { get; private set; }
 
         public WWW(string url)
@@ -449,7 +398,7 @@ namespace UnityEngine
             }
             catch (Exception e)
             {
-                error = e.Message;
+                Debug.Log("WWW " + url + ": " + e.Message);
             }
             isDone = true;
         }
@@ -511,7 +460,6 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         public static void LoadScene(string sceneName) { Engine.RequestScene(sceneName); }
-        public static void LoadScene(int sceneBuildIndex) { }
         public static Scene GetActiveScene() { return new Scene { name = Engine.ActiveScene }; }
     }
 }

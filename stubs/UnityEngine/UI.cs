@@ -135,7 +135,6 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         public string text = "";
-        public int fontSize = 14;
     }
 
     public class Selectable : Behaviour
@@ -163,12 +162,5 @@ namespace UnityEngine.UI
     public class InputField : Selectable
     {
         public string text = "";
-    }
-
-    public class Slider : Selectable
-    {
-        public float value;
-        public float minValue;
-        public float maxValue = 1f;
     }
 }
