@@ -143,7 +143,7 @@ namespace Play
 
         void Click(string name)
         {
-            Button button = Active().Select(go => go.GetComponent<Button>()).FirstOrDefault(b => b != null && b.name == name && b.enabled && b.interactable);
+            Button button = UnityEngine.Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.name == name && b.enabled && b.interactable);
             if (button == null)
             {
                 output("no clickable button " + name);
@@ -155,7 +155,7 @@ namespace Play
 
         void Type(string name, string text)
         {
-            InputField field = Active().Select(go => go.GetComponent<InputField>()).FirstOrDefault(f => f != null && f.name == name);
+            InputField field = UnityEngine.Object.FindObjectsOfType<InputField>().FirstOrDefault(f => f.name == name);
             if (field == null)
             {
                 output("no input field " + name);

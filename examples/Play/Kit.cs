@@ -1,5 +1,6 @@
 // Helpers the scene builders share: objects, UI parts, blank art, and the parts every scene has.
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -73,14 +74,14 @@ namespace Play
             return source;
         }
 
-        // Gives every Object reference the script still lacks a blank object named after the field.
-        public static T Fill<T>(T script) where T : Component
+        // Gives every Object reference the script still lacks a blank object named after the field (but the fields kept empty).
+        public static T Fill<T>(T script, params string[] keepEmpty) where T : Component
         {
             for (Type type = script.GetType(); type != null && type.Assembly != typeof(MonoBehaviour).Assembly; type = type.BaseType)
             {
                 foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
                 {
-                    if (f.GetValue(script) is UnityEngine.Object existing && existing)
+                    if (f.GetValue(script) is UnityEngine.Object existing && existing || keepEmpty.Contains(f.Name))
                     {
                         continue;
                     }
@@ -131,20 +132,31 @@ namespace Play
             return null;
         }
 
-        // What every scene holds: the main camera, SceneManagerScript with its black screen, and the exit panel.
-        public static Camera Common(bool blur = false)
+        // The camera tagged MainCamera, with a switched-off blur where the scene has one.
+        public static Camera MainCamera(bool blur = false)
         {
             GameObject cameraObject = Obj("Main Camera");
             cameraObject.tag = "MainCamera";
-            Camera camera = cameraObject.AddComponent<Camera>();
             if (blur)
             {
                 cameraObject.AddComponent<BlurOptimized>().enabled = false;
             }
+            return cameraObject.AddComponent<Camera>();
+        }
+
+        // SceneManagerScript with the black-screen image it fades (its child's child).
+        public static void SceneManager()
+        {
             GameObject sceneManager = Obj("SceneManagerScript");
             sceneManager.AddComponent<SceneManagerScript>();
-            Image black = Obj("blackScreenImage", Obj("blackScreenCanvas", sceneManager.transform).transform).AddComponent<Image>();
-            black.color = Color.clear;
+            Obj("blackScreenImage", Obj("blackScreenCanvas", sceneManager.transform).transform).AddComponent<Image>();
+        }
+
+        // What every scene holds: the main camera, SceneManagerScript and the exit panel.
+        public static Camera Common(bool blur = false)
+        {
+            Camera camera = MainCamera(blur);
+            SceneManager();
             ExitPanelScript exit = Script<ExitPanelScript>("ExitPanelScript");
             exit.exitPanelBackgroudnGameObject = Panel("exitPanel", exit.transform);
             exit.yesButton = Button("yesButton", exit.exitPanelBackgroudnGameObject.transform);

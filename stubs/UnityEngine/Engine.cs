@@ -46,8 +46,6 @@ namespace UnityEngine
 
         public static void RegisterScene(string sceneName, Action builder) { builders[sceneName] = builder; }
 
-        public static bool HasScene(string sceneName) { return builders.ContainsKey(sceneName); }
-
         internal static void Print(string line)
         {
             if (Output != null)
@@ -89,10 +87,7 @@ namespace UnityEngine
 
         internal static void Register(GameObject go)
         {
-            if (!objects.Contains(go))
-            {
-                objects.Add(go);
-            }
+            objects.Add(go);
         }
 
         internal static IEnumerable<GameObject> SceneObjects()
@@ -142,15 +137,8 @@ namespace UnityEngine
             return found;
         }
 
-        internal static bool HasMethod(Component c, string name) { return FindMethod(c.GetType(), name) != null; }
-
-        internal static object Invoke(Component c, string name, object argument)
+        static object Invoke(Component c, MethodInfo m, object argument)
         {
-            MethodInfo m = FindMethod(c.GetType(), name);
-            if (m == null)
-            {
-                return null;
-            }
             object[] args = m.GetParameters().Length == 0 ? null : new[] { argument };
             try
             {
@@ -158,18 +146,19 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Print("Exception in " + c.GetType().Name + "." + name + ": " + e.InnerException);
+                Print("Exception in " + c.GetType().Name + "." + m.Name + ": " + e.InnerException);
                 return null;
             }
         }
 
         internal static bool Call(Component c, string name, object argument)
         {
-            if (FindMethod(c.GetType(), name) == null)
+            MethodInfo m = FindMethod(c.GetType(), name);
+            if (m == null)
             {
                 return false;
             }
-            object result = Invoke(c, name, argument);
+            object result = Invoke(c, m, argument);
             if (result is IEnumerator routine && c is MonoBehaviour mb)
             {
                 StartCoroutine(mb, routine);
@@ -236,6 +225,20 @@ namespace UnityEngine
                         Call(b, "OnDisable", null);
                     }
                 }
+            }
+        }
+
+        // After a change of activeSelf or of parent: wakes or sends OnDisable to what turned active or inactive.
+        internal static void ActiveChanged(GameObject go, bool wasActive)
+        {
+            bool isActive = go.activeInHierarchy;
+            if (!wasActive && isActive)
+            {
+                Activate(go);
+            }
+            else if (wasActive && !isActive)
+            {
+                Deactivate(go);
             }
         }
 
@@ -388,7 +391,6 @@ namespace UnityEngine
             }
             if (target is GameObject go)
             {
-                bool active = go.activeInHierarchy;
                 foreach (Transform t in Hierarchy(go.transform).AsEnumerable().Reverse())
                 {
                     bool childActive = t.gameObject.activeInHierarchy;
@@ -522,10 +524,6 @@ namespace UnityEngine
             {
                 return other.done || other.stopped;
             }
-            if (w is WWW www)
-            {
-                return www.isDone;
-            }
             return co.lastFrame < frame;
         }
 
@@ -541,7 +539,12 @@ namespace UnityEngine
                 {
                     foreach (Coroutine co in mb.coroutines.ToList())
                     {
-                        if (!mb.coroutines.Contains(co) || co.stopped || !Live(mb))
+                        if (co.stopped)
+                        {
+                            mb.coroutines.Remove(co);
+                            continue;
+                        }
+                        if (!mb.coroutines.Contains(co) || !Live(mb))
                         {
                             continue;
                         }
@@ -573,10 +576,6 @@ namespace UnityEngine
                         }
                     }
                 }
-            }
-            foreach (MonoBehaviour mb in objects.Where(g => !g.destroyed).SelectMany(g => g.components.OfType<MonoBehaviour>()))
-            {
-                mb.coroutines.RemoveAll(c => c.stopped);
             }
         }
 
@@ -709,7 +708,7 @@ namespace UnityEngine
                     Land(body, colliders, v.y * dt);
                 }
             }
-            Contacts2D(All<Collider2D>());
+            Contacts2D(colliders);
             Contacts3D(All<Collider>());
         }
 
@@ -923,20 +922,20 @@ namespace UnityEngine
                     {
                         if (engineType)
                         {
-                            f.SetValue(copy, MapValue(f.GetValue(copy), map, true));
+                            f.SetValue(copy, MapValue(f.GetValue(copy), map));
                         }
                         continue;
                     }
                     bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute));
                     if (serialized && !typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.FieldType.Name.StartsWith("Dictionary"))
                     {
-                        f.SetValue(copy, MapValue(f.GetValue(source), map, false));
+                        f.SetValue(copy, MapValue(f.GetValue(source), map));
                     }
                 }
             }
         }
 
-        static object MapValue(object value, Dictionary<Object, Object> map, bool engineField)
+        static object MapValue(object value, Dictionary<Object, Object> map)
         {
             if (value is Object o)
             {
@@ -947,7 +946,7 @@ namespace UnityEngine
                 Array copy = (Array)array.Clone();
                 for (int i = 0; i < copy.Length; i++)
                 {
-                    copy.SetValue(MapValue(copy.GetValue(i), map, engineField), i);
+                    copy.SetValue(MapValue(copy.GetValue(i), map), i);
                 }
                 return copy;
             }
@@ -960,7 +959,7 @@ namespace UnityEngine
                 IList copy = (IList)Activator.CreateInstance(value.GetType());
                 foreach (object item in list)
                 {
-                    copy.Add(MapValue(item, map, engineField));
+                    copy.Add(MapValue(item, map));
                 }
                 return copy;
             }

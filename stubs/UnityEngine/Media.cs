@@ -7,7 +7,6 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         internal Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public float speed = 1f;
 
         public string LastState { get; private set; } = "";
         public IReadOnlyDictionary<string, object> Parameters { get { return parameters; } }
@@ -44,7 +43,6 @@ namespace UnityEngine
         }
 
         public void Play(int stateNameHash) { Play(LastState == "" ? "default" : LastState); }
-        public void Play(string stateName, int layer) { Play(stateName); }
 
         public void Rebind()
         {
@@ -84,17 +82,13 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool mute;
-        public bool loop;
-        public bool playOnAwake;
-        public float volume = 1f;
         public float pitch = 1f;
         float playedAt = float.NegativeInfinity;
         float playingFor;
 
         public int PlayCount { get; private set; }
 
-        public bool isPlaying { get { return loop && playingFor > 0 || Time.unscaledTime < playedAt + playingFor; } }
+        public bool isPlaying { get { return Time.unscaledTime < playedAt + playingFor; } }
 
         public void Play()
         {
@@ -118,14 +112,6 @@ namespace UnityEngine
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
         {
             Engine.Print("[sound] " + (clip != null ? clip.name : "clip"));
-        }
-
-        void Awake()
-        {
-            if (playOnAwake && clip != null)
-            {
-                Play();
-            }
         }
 
         internal override void ResetCopy()
@@ -167,8 +153,6 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX;
-        public bool flipY;
 
         public override Bounds bounds
         {

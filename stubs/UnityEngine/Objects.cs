@@ -55,8 +55,6 @@ namespace UnityEngine
             }
         }
 
-        public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target is Component c ? c.gameObject : target as GameObject;
@@ -112,13 +110,7 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
 
-        public GameObject(string name)
-        {
-            this.name = name;
-            transformComponent = new Transform();
-            Attach(transformComponent);
-            Engine.Register(this);
-        }
+        public GameObject(string name) : this(name, true) { }
 
         internal GameObject(string name, bool register)
         {
@@ -145,12 +137,6 @@ namespace UnityEngine
         public Transform transform { get { return transformComponent; } }
         public GameObject gameObject { get { return this; } }
 
-        public override string name
-        {
-            get { return base.name; }
-            set { base.name = value; }
-        }
-
         public bool activeSelf { get { return activeSelfValue; } }
 
         public bool activeInHierarchy
@@ -174,15 +160,7 @@ namespace UnityEngine
             }
             bool wasActive = activeInHierarchy;
             activeSelfValue = value;
-            bool isActive = activeInHierarchy;
-            if (!wasActive && isActive)
-            {
-                Engine.Activate(this);
-            }
-            else if (wasActive && !isActive)
-            {
-                Engine.Deactivate(this);
-            }
+            Engine.ActiveChanged(this, wasActive);
         }
 
         public T AddComponent<T>() where T : Component, new()
@@ -211,11 +189,6 @@ namespace UnityEngine
                 }
             }
             return default(T);
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return components.FirstOrDefault(c => type.IsInstanceOfType(c));
         }
 
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
@@ -299,7 +272,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
@@ -375,7 +347,7 @@ namespace UnityEngine
         }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentTransform;
         internal List<Transform> children = new List<Transform>();
@@ -388,8 +360,6 @@ namespace UnityEngine
             get { return parentTransform; }
             set { SetParent(value, true); }
         }
-
-        public void SetParent(Transform newParent) { SetParent(newParent, true); }
 
         public void SetParent(Transform newParent, bool worldPositionStays)
         {
@@ -410,15 +380,7 @@ namespace UnityEngine
                 position = worldPosition;
                 rotation = worldRotation;
             }
-            bool isActive = owner.activeInHierarchy;
-            if (!wasActive && isActive)
-            {
-                Engine.Activate(owner);
-            }
-            else if (wasActive && !isActive)
-            {
-                Engine.Deactivate(owner);
-            }
+            Engine.ActiveChanged(owner, wasActive);
         }
 
         public Transform root
@@ -436,23 +398,10 @@ namespace UnityEngine
 
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
-
-        public Transform Find(string childName)
-        {
-            return children.FirstOrDefault(c => c.name == childName);
-        }
-
         public Vector3 localPosition
         {
             get { return localPositionValue; }
             set { localPositionValue = value; }
-        }
-
-        public Quaternion localRotation
-        {
-            get { return localRotationValue; }
-            set { localRotationValue = value; }
         }
 
         public Vector3 localScale
@@ -519,35 +468,16 @@ namespace UnityEngine
 
         public Vector3 right { get { return rotation * Vector3.right; } }
 
-        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-
-        public void Translate(Vector3 translation, Space relativeTo)
+        // Moves along the object's own axes.
+        public void Translate(Vector3 translation)
         {
-            position += relativeTo == Space.Self ? rotation * translation : translation;
+            position += rotation * translation;
         }
 
-        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-
-        public void Rotate(Vector3 eulers, Space relativeTo)
+        // Turns about the object's own axes.
+        public void Rotate(float x, float y, float z)
         {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self)
-            {
-                localRotationValue = localRotationValue * q;
-            }
-            else
-            {
-                rotation = q * rotation;
-            }
+            localRotationValue = localRotationValue * Quaternion.Euler(x, y, z);
         }
-
-    }
-
-    public enum Space
-    {
-        World,
-        Self
     }
 }

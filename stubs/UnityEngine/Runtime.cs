@@ -151,7 +151,6 @@ namespace UnityEngine
     {
         public Vector2 position;
         public TouchPhase phase;
-        public int fingerId;
     }
 
     public static class Input
@@ -167,8 +166,6 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key) || (key == KeyCode.Mouse0 && down); }
-        public static bool GetKey(KeyCode key) { return keysDown.Contains(key) || (key == KeyCode.Mouse0 && held); }
-        public static bool GetKeyUp(KeyCode key) { return key == KeyCode.Mouse0 && up; }
 
         // A mouse stands in for touches: there are none.
         public static int touchCount { get { return 0; } }
@@ -212,7 +209,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Engine.Print(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Log(message); }
         public static void LogError(object message) { Log(message); }
         public static void DrawLine(Vector3 start, Vector3 end) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
@@ -223,13 +219,13 @@ namespace UnityEngine
         public static Color color { get; set; }
         public static void DrawLine(Vector3 from, Vector3 to) { }
         public static void DrawSphere(Vector3 center, float radius) { }
-        public static void DrawWireSphere(Vector3 center, float radius) { }
     }
 
     // Kept in a JSON file (UNITY_PLAYERPREFS, else playerprefs.save.json in the working folder), written on every change.
     public static class PlayerPrefs
     {
-        static Dictionary<string, JsonNode> values;
+        static readonly JsonSerializerOptions indented = new JsonSerializerOptions { WriteIndented = true };
+        static JsonObject values;
         static string loadedFrom;
 
         public static string FilePath
@@ -241,22 +237,14 @@ namespace UnityEngine
             }
         }
 
-        static Dictionary<string, JsonNode> Values
+        static JsonObject Values
         {
             get
             {
                 if (values == null || loadedFrom != FilePath)
                 {
                     loadedFrom = FilePath;
-                    values = new Dictionary<string, JsonNode>();
-                    if (File.Exists(loadedFrom))
-                    {
-                        JsonObject saved = JsonNode.Parse(File.ReadAllText(loadedFrom)) as JsonObject;
-                        foreach (KeyValuePair<string, JsonNode> pair in saved ?? new JsonObject())
-                        {
-                            values[pair.Key] = pair.Value?.DeepClone();
-                        }
-                    }
+                    values = (File.Exists(loadedFrom) ? JsonNode.Parse(File.ReadAllText(loadedFrom)) as JsonObject : null) ?? new JsonObject();
                 }
                 return values;
             }
@@ -264,12 +252,7 @@ namespace UnityEngine
 
         static void Save()
         {
-            JsonObject saved = new JsonObject();
-            foreach (KeyValuePair<string, JsonNode> pair in Values)
-            {
-                saved[pair.Key] = pair.Value?.DeepClone();
-            }
-            File.WriteAllText(FilePath, saved.ToJsonString(new JsonSerializerOptions { WriteIndented = true }));
+            File.WriteAllText(FilePath, Values.ToJsonString(indented));
         }
 
         static void Set(string key, JsonNode value)
@@ -285,19 +268,19 @@ namespace UnityEngine
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue)
         {
-            return Values.TryGetValue(key, out JsonNode v) && v is JsonValue jv && jv.TryGetValue(out int i) ? i : defaultValue;
+            return Values.TryGetPropertyValue(key, out JsonNode v) && v is JsonValue jv && jv.TryGetValue(out int i) ? i : defaultValue;
         }
 
         public static float GetFloat(string key) { return GetFloat(key, 0f); }
         public static float GetFloat(string key, float defaultValue)
         {
-            return Values.TryGetValue(key, out JsonNode v) && v is JsonValue jv && jv.TryGetValue(out float f) ? f : defaultValue;
+            return Values.TryGetPropertyValue(key, out JsonNode v) && v is JsonValue jv && jv.TryGetValue(out float f) ? f : defaultValue;
         }
 
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue)
         {
-            return Values.TryGetValue(key, out JsonNode v) && v is JsonValue jv && jv.TryGetValue(out string s) ? s : defaultValue;
+            return Values.TryGetPropertyValue(key, out JsonNode v) && v is JsonValue jv && jv.TryGetValue(out string s) ? s : defaultValue;
         }
 
         public static void DeleteAll()
@@ -375,10 +358,9 @@ namespace UnityEngine
     }
 
     // Fetches its URL with HttpClient when made; HTTP_PROXY (or http_proxy) points it at a proxy.
-    public class WWW : IDisposable
+    public class WWW
     {
         public string text { get; private set; } = "";
-        public bool isDone { get; private set; }
 
         public WWW(string url)
         {
@@ -400,12 +382,9 @@ namespace UnityEngine
             {
                 Debug.Log("WWW " + url + ": " + e.Message);
             }
-            isDone = true;
         }
 
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? ""); }
-
-        public void Dispose() { }
     }
 
     public struct Keyframe

@@ -343,9 +343,7 @@ namespace Play
             manager.bilGameObject = bil;
             manager.bazrGameObject = bazr;
             manager.abPashGameObject = abPash;
-            Kit.Fill(manager);
-            UnityEngine.Object.DestroyImmediate(manager.selectedItemGameObject);
-            manager.selectedItemGameObject = null;
+            Kit.Fill(manager, "selectedItemGameObject");
         }
     }
 }

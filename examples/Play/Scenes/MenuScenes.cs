@@ -42,11 +42,8 @@ namespace Play
             manager.finishEvent = new UnityEngine.Events.UnityEvent();
 
             Kit.Script<SaveAndLoadManagerScript>("SaveAndLoadManagerScript");
-            GameObject sceneManager = Kit.Obj("SceneManagerScript");
-            sceneManager.AddComponent<SceneManagerScript>();
-            Kit.Obj("blackScreenImage", Kit.Obj("blackScreenCanvas", sceneManager.transform).transform).AddComponent<Image>();
-            Kit.Obj("Main Camera").tag = "MainCamera";
-            GameObject.FindGameObjectWithTag("MainCamera").AddComponent<Camera>();
+            Kit.SceneManager();
+            Kit.MainCamera();
         }
 
         static void FirstMenu()
@@ -68,9 +65,8 @@ namespace Play
 
         static void Loading()
         {
-            Kit.Obj("Main Camera").tag = "MainCamera";
-            GameObject.FindGameObjectWithTag("MainCamera").AddComponent<Camera>();
-            Kit.Script<SceneManagerScript>("SceneManagerScript");
+            Kit.MainCamera();
+            Kit.SceneManager();
         }
 
         static void BeginStoryBoard()
