@@ -62,6 +62,15 @@ namespace Play
             return t;
         }
 
+        // An object with a blank sprite and a box collider of the same size.
+        public static GameObject SpriteBox(string name, Transform parent, float x, float y, float width = 1, float height = 1)
+        {
+            GameObject go = Obj(name, parent, x, y);
+            go.AddComponent<SpriteRenderer>().sprite = Sprite(name, width, height);
+            go.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
+            return go;
+        }
+
         public static Sprite Sprite(string name, float width = 1, float height = 1)
         {
             return new Sprite(name, new Vector2(width, height));

@@ -18,14 +18,6 @@ namespace Play
             Engine.RegisterScene("MiniGameLamps", Lamps);
         }
 
-        static GameObject Sprite(string name, Transform parent, float x, float y, float width = 1, float height = 1)
-        {
-            GameObject go = Kit.Obj(name, parent, x, y);
-            go.AddComponent<SpriteRenderer>().sprite = Kit.Sprite(name, width, height);
-            go.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
-            return go;
-        }
-
         // The record panel (score text, restart and video buttons), the plain game-over panel and the help panel of a score game.
         static void RecordPanels(MonoBehaviour manager, string scoreText, string videoButton, string normalPanel, string normalRestart)
         {
@@ -54,7 +46,7 @@ namespace Play
             RecordPanels(manager, "recordText", "videoButton", "normalGameOverPanelGameObject", "normalGameOverRestartButton");
             Kit.Fill(manager);
 
-            GameObject basket = Sprite("MiniGameEggCollectBasketScript", null, 0, -2.5f, 1.2f, 0.6f);
+            GameObject basket = Kit.SpriteBox("MiniGameEggCollectBasketScript", null, 0, -2.5f, 1.2f, 0.6f);
             UnityEngine.Object.Destroy(basket.GetComponent<BoxCollider2D>());
             basket.AddComponent<PolygonCollider2D>().points = new[] { new Vector2(-0.6f, -0.3f), new Vector2(0.6f, -0.3f), new Vector2(0.6f, 0.3f), new Vector2(-0.6f, 0.3f) };
             MiniGameEggCollectBasketScript basketScript = basket.AddComponent<MiniGameEggCollectBasketScript>();
@@ -96,7 +88,7 @@ namespace Play
 
         static GameObject LampPrefab(string name, MiniGameLampsLampScript.LampType type)
         {
-            GameObject lamp = Sprite(name, null, 0, 0, 0.8f, 0.8f);
+            GameObject lamp = Kit.SpriteBox(name, null, 0, 0, 0.8f, 0.8f);
             Kit.Audio(lamp, name);
             lamp.AddComponent<MiniGameLampsLampScript>().lampType = type;
             return Engine.MakePrefab(lamp);
@@ -283,29 +275,29 @@ namespace Play
             MiniGamePlantingManagerScript manager = Kit.Script<MiniGamePlantingManagerScript>("MiniGamePlantingManagerScript");
             Transform far = Kit.Obj("items", null, 1000, 1000).transform;
 
-            GameObject goldan = Sprite("goldanGameObject", far, 0, 0);
+            GameObject goldan = Kit.SpriteBox("goldanGameObject", far, 0, 0);
             MiniGamePlantingGoldanInDragScript goldanInDrag = goldan.AddComponent<MiniGamePlantingGoldanInDragScript>();
             goldanInDrag.bigItemSFXAudioSource = Kit.Audio(goldan, "bigItem");
-            GameObject khak = Sprite("khakGameObject", far, 0, 0);
+            GameObject khak = Kit.SpriteBox("khakGameObject", far, 0, 0);
             MiniGamePlantingKhakInDragScript khakInDrag = khak.AddComponent<MiniGamePlantingKhakInDragScript>();
             khakInDrag.bigItemSFXAudioSource = Kit.Audio(khak, "bigItem");
-            GameObject kood = Sprite("koodGameObject", far, 0, 0);
+            GameObject kood = Kit.SpriteBox("koodGameObject", far, 0, 0);
             MiniGamePlantingKoodInDragScript koodInDrag = kood.AddComponent<MiniGamePlantingKoodInDragScript>();
             koodInDrag.smallItemSFXAudioSource = Kit.Audio(kood, "smallItem");
-            GameObject bil = Sprite("bilGameObject", far, 0, 0, 0.5f, 0.5f);
+            GameObject bil = Kit.SpriteBox("bilGameObject", far, 0, 0, 0.5f, 0.5f);
             MiniGamePlantingBilInDragScript bilInDrag = bil.AddComponent<MiniGamePlantingBilInDragScript>();
             bilInDrag.loadingGameObject = Kit.Obj("loading", bil.transform);
-            GameObject bazr = Sprite("bazrGameObject", far, 0, 0, 0.5f, 0.5f);
+            GameObject bazr = Kit.SpriteBox("bazrGameObject", far, 0, 0, 0.5f, 0.5f);
             bazr.AddComponent<MiniGamePlantingBazrScript>().smallItemSFXAudioSource = Kit.Audio(bazr, "smallItem");
-            GameObject abPash = Sprite("abPashGameObject", far, 0, 0, 0.5f, 0.5f);
+            GameObject abPash = Kit.SpriteBox("abPashGameObject", far, 0, 0, 0.5f, 0.5f);
             Kit.Audio(abPash, "water", 3);
             abPash.AddComponent<MiniGamePlantingAbpashInDragScript>();
 
-            GameObject pot = Sprite("MiniGamePlantingGoldanScript", null, 3, 1, 2, 2);
+            GameObject pot = Kit.SpriteBox("MiniGamePlantingGoldanScript", null, 3, 1, 2, 2);
             pot.AddComponent<MiniGamePlantingGoldanScript>().inDragGameObjectColider2D = goldan.GetComponent<Collider2D>();
-            GameObject soil = Sprite("MiniGamePlantingKhakDarGoldanScript", null, 3, 1, 2, 2);
+            GameObject soil = Kit.SpriteBox("MiniGamePlantingKhakDarGoldanScript", null, 3, 1, 2, 2);
             soil.AddComponent<MiniGamePlantingKhakDarGoldanScript>().inDragGameObjectCollider2D = khak.GetComponent<Collider2D>();
-            GameObject fertilizer = Sprite("MiniGamePlantingKoodScript", null, 3, 1, 2, 2);
+            GameObject fertilizer = Kit.SpriteBox("MiniGamePlantingKoodScript", null, 3, 1, 2, 2);
             fertilizer.AddComponent<MiniGamePlantingKoodScript>().inDragGameObjectCollider2D = kood.GetComponent<Collider2D>();
 
             Transform holes = Kit.Obj("holes", soil.transform, -7.5f, 0).transform;
@@ -313,7 +305,7 @@ namespace Play
             manager.lastSpriteRenderers = new SpriteRenderer[4];
             for (int i = 0; i < 4; i++)
             {
-                GameObject hole = Sprite("chale" + i, holes, i % 2 * 1.5f, i / 2 * 1.5f, 0.6f, 0.6f);
+                GameObject hole = Kit.SpriteBox("chale" + i, holes, i % 2 * 1.5f, i / 2 * 1.5f, 0.6f, 0.6f);
                 MiniGamePlantingChaleScript chale = hole.AddComponent<MiniGamePlantingChaleScript>();
                 chale.bilCollider2D = bil.GetComponent<Collider2D>();
                 chale.bazrCollider2D = bazr.GetComponent<Collider2D>();

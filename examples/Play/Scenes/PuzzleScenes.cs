@@ -25,9 +25,7 @@ namespace Play
 
         static T Tile<T>(string name) where T : MonoBehaviour, new()
         {
-            GameObject go = Kit.Obj(name);
-            go.AddComponent<SpriteRenderer>().sprite = Kit.Sprite(name);
-            go.AddComponent<BoxCollider2D>();
+            GameObject go = Kit.SpriteBox(name, null, 0, 0);
             Kit.Audio(go, "tileMoved");
             return go.AddComponent<T>();
         }

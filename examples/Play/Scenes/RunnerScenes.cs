@@ -23,9 +23,7 @@ namespace Play
 
         static GameObject Body(string name, Transform parent, float x, float y, float gravityScale, float width = 1, float height = 2)
         {
-            GameObject go = Kit.Obj(name, parent, x, y);
-            go.AddComponent<SpriteRenderer>().sprite = Kit.Sprite(name, width, height);
-            go.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
+            GameObject go = Kit.SpriteBox(name, parent, x, y, width, height);
             go.AddComponent<Rigidbody2D>().gravityScale = gravityScale;
             return go;
         }

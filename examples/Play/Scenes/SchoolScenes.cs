@@ -45,9 +45,7 @@ namespace Play
             manager.sortWantItems = new MiniGameClassRoomSortWantItemScript[4];
             for (int i = 0; i < manager.sortWantItems.Length; i++)
             {
-                GameObject item = Kit.Obj("sortWantItem" + i, null, -4.5f + 3 * i, 0);
-                item.AddComponent<SpriteRenderer>().sprite = Kit.Sprite("book");
-                item.AddComponent<BoxCollider2D>();
+                GameObject item = Kit.SpriteBox("sortWantItem" + i, null, -4.5f + 3 * i, 0);
                 Kit.Audio(item, "pick");
                 manager.sortWantItems[i] = item.AddComponent<MiniGameClassRoomSortWantItemScript>();
                 SpriteRenderer sorted = Kit.Obj("sorted" + i, null, -4.5f + 3 * i, 3).AddComponent<SpriteRenderer>();
@@ -138,9 +136,7 @@ namespace Play
             manager.hiddenObjectItemScripts = new HiddenObjectItemScript[names.Length];
             for (int i = 0; i < names.Length; i++)
             {
-                GameObject item = Kit.Obj(names[i], null, -6 + 4 * i, -1 + i % 2 * 2);
-                item.AddComponent<SpriteRenderer>().sprite = Kit.Sprite(names[i]);
-                item.AddComponent<BoxCollider2D>();
+                GameObject item = Kit.SpriteBox(names[i], null, -6 + 4 * i, -1 + i % 2 * 2);
                 Kit.Audio(item, "pick");
                 manager.hiddenObjectItemScripts[i] = item.AddComponent<HiddenObjectItemScript>();
                 manager.hiddenObjectItemScripts[i].itemName = names[i];
