@@ -118,7 +118,7 @@ namespace Tests
         {
             using (Game game = new Game())
             {
-                game.Run("click startButtonScript", "wait 4", "click skipButton", "wait 4");
+                game.Run("click startButtonScript", "wait 3", "click skipButton", "wait 4");
                 Assert.True(game.Printed("[scene] NamazKhane"));
 
                 game.Restart();

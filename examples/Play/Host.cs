@@ -143,6 +143,7 @@ namespace Play
 
         void Click(string name)
         {
+            Engine.RunStarts();
             Button button = UnityEngine.Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.name == name && b.enabled && b.interactable);
             if (button == null)
             {

@@ -268,7 +268,8 @@ namespace UnityEngine
             return !b.destroyed && b.gameObject != null && !b.gameObject.destroyed && b.gameObject.activeInHierarchy;
         }
 
-        static void RunStarts()
+        // Start for every live script that has not had it; the frame runs it before input, the host before a click.
+        public static void RunStarts()
         {
             foreach (Behaviour b in LiveBehaviours())
             {
