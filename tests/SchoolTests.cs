@@ -51,6 +51,7 @@ namespace Tests
             using (Game game = Game.At("SchoolHall", "isTalkedWithTeacher"))
             {
                 Assert.True(Game.Find("SchoolHallClassButtonScript") == null);
+                Assert.False(game.Printed("HeyObnezoTalkingPart1"));
                 game.Run("click SchoolHallSchoolButtonScript", "wait 7");
                 Assert.Equal("School", game.Scene);
             }
@@ -62,6 +63,13 @@ namespace Tests
             using (Game game = Game.At("SchoolHall", "isBagWatched"))
             {
                 Assert.False(Game.Clickable("SchoolHallSchoolButtonScript"));
+                Assert.True(game.Printed("[animator] teacherAnimator: trigger HeyObnezoTalkingPart1"));
+                game.Output.Clear();
+                game.Run("wait 13");
+                Assert.True(GameStateScript.isTalkedWithTeacherInSchoolHall);
+                Assert.True(game.Printed("[scene] SchoolHall"));
+                Assert.False(game.Printed("HeyObnezoTalkingPart1"));
+                Assert.True(Game.Clickable("SchoolHallSchoolButtonScript"));
             }
         }
 

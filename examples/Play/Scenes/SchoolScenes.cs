@@ -30,6 +30,7 @@ namespace Play
             Story.Scene(0);
             Story.Target<SchoolHallClassButtonScript>(4);
             Story.Target<SchoolHallSchoolButtonScript>(-6);
+            Kit.Fill(Kit.Script<ClassRoomCinematicTeacherScript>("ClassRoomCinematicTeacherScript"));
         }
 
         static void ClassRoomCinematic()
