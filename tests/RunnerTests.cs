@@ -16,8 +16,9 @@ namespace Tests
                 Assert.Equal("MiniGameRunner", game.Scene);
                 for (int i = 0; i < 40 && game.Scene == "MiniGameRunner"; i++)
                 {
-                    game.Run("press 0 0", "move 0 2", "wait 0.2", "release", "wait 2");
+                    game.Run("wait 2");
                 }
+                Assert.True(game.Count("Killig [Controller_Health]") >= 3);
                 Assert.True(game.Count("I Dead [Controller_Health]") >= 3);
                 Assert.True(GameStateScript.isMiniGameRunnerSolved);
                 Assert.True(GameStateScript.isMiniGameRunnerOpened);
@@ -51,21 +52,30 @@ namespace Tests
         {
             using (Game game = Game.At("MiniGameRunner"))
             {
-                GameObject thief = Game.Find("Controller_Health");
+                Transform thief = Game.Find("Controller_Health").transform;
+                Transform player = Game.Find("Controller_Player").transform;
                 for (int i = 0; i < 300 && !game.Printed("Killig [Controller_Health]"); i++)
                 {
                     game.Run("wait 0.02");
                 }
-                thief.GetComponent<Controller_Move>().RunSpeed = Controller_Player.Instance.RunSpeed;
-                game.Run("wait 1.9");
+                for (int i = 0; i < 95; i++)
+                {
+                    game.Run("wait 0.02");
+                    Assert.InRange(thief.position.x - player.position.x, 0.9f, 1.05f);
+                }
                 Assert.False(thief.GetComponent<Controller_Health>().Dead);
                 game.Run("wait 0.3");
                 Assert.Equal(1, Manager_HUD.Instance.EnemyKills);
                 game.Run("wait 1");
-                Assert.True(thief.transform.position.x > Controller_Player.Instance.transform.position.x + 25);
+                Assert.True(thief.position.x > player.position.x + 25);
 
                 thief.GetComponent<Controller_Move>().RunSpeed = 0;
-                for (int i = 0; i < 1000 && Manager_HUD.Instance.EnemyKills < 2; i++)
+                for (int i = 0; i < 500 && thief.position.x - player.position.x > 5; i++)
+                {
+                    game.Run("wait 0.02");
+                }
+                game.Run("press 0 0", "move 0 2", "wait 0.2", "release");
+                for (int i = 0; i < 500 && Manager_HUD.Instance.EnemyKills < 2; i++)
                 {
                     game.Run("wait 0.02");
                 }

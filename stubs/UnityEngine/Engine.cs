@@ -704,35 +704,41 @@ namespace UnityEngine
                 body.velocity = v;
                 Transform t = body.transform;
                 t.position += new Vector3(v.x * dt, v.y * dt, 0);
-                if (v.y <= 0)
-                {
-                    Land(body, colliders, v.y * dt);
-                }
+                Separate(body, colliders);
             }
             Contacts2D(colliders);
             Contacts3D(All<Collider>());
         }
 
-        // A falling body stops on the top of a solid collider it came down onto.
-        static void Land(Rigidbody2D body, List<Collider2D> colliders, float fallen)
+        // How far a body may stay inside a solid collider, so that a body pressed against it keeps touching it.
+        const float Slop = 0.005f;
+
+        // A body does not go into a solid collider: it is put back at that collider's side, along the axis where
+        // they overlap least, and stops moving into it (landing on a top is this rule on the y axis).
+        static void Separate(Rigidbody2D body, List<Collider2D> colliders)
         {
             foreach (Collider2D own in colliders.Where(c => c.attachedRigidbody == body && !c.isTrigger))
             {
-                Bounds mine = own.bounds;
-                foreach (Collider2D ground in colliders)
+                foreach (Collider2D other in colliders)
                 {
-                    if (ground.isTrigger || ground.attachedRigidbody == body)
+                    if (other.isTrigger || other.attachedRigidbody == body)
                     {
                         continue;
                     }
-                    Bounds other = ground.bounds;
-                    bool overlapX = mine.min.x < other.max.x && mine.max.x > other.min.x;
-                    if (overlapX && mine.min.y <= other.max.y && mine.min.y - fallen >= other.max.y - 0.05f)
+                    Bounds mine = own.bounds;
+                    Bounds theirs = other.bounds;
+                    float overlapX = Math.Min(mine.max.x - theirs.min.x, theirs.max.x - mine.min.x);
+                    float overlapY = Math.Min(mine.max.y - theirs.min.y, theirs.max.y - mine.min.y);
+                    if (overlapX <= Slop || overlapY <= Slop)
                     {
-                        body.transform.position += new Vector3(0, other.max.y - mine.min.y, 0);
-                        body.velocity = new Vector2(body.velocity.x, 0);
-                        return;
+                        continue;
                     }
+                    bool alongX = overlapX < overlapY;
+                    float side = (alongX ? mine.center.x < theirs.center.x : mine.center.y < theirs.center.y) ? -1 : 1;
+                    Vector2 push = alongX ? new Vector2((overlapX - Slop) * side, 0) : new Vector2(0, (overlapY - Slop) * side);
+                    Vector2 v = body.velocity;
+                    body.transform.position += new Vector3(push.x, push.y, 0);
+                    body.velocity = new Vector2(v.x * push.x < 0 ? 0 : v.x, v.y * push.y < 0 ? 0 : v.y);
                 }
             }
         }
