@@ -14,6 +14,8 @@ namespace Tests
             {
                 game.Run("wait 6", "click nextButton", "wait 4");
                 Assert.Equal("MiniGameRunner", game.Scene);
+                Assert.False(Game.Clickable("gamveOverRestartButton"));
+                Assert.False(Game.Clickable("recordRestartButton"));
                 for (int i = 0; i < 40 && game.Scene == "MiniGameRunner"; i++)
                 {
                     game.Run("wait 2");
@@ -44,6 +46,21 @@ namespace Tests
                 Assert.Equal(1, game.Count("Controller_Player: play Mahdiar_Jump"));
                 game.Run("wait 2", "press 0 2", "move 0 0", "wait 0.3", "release");
                 Assert.True(game.Printed("Controller_Player: play Mahdiar_Slide"));
+            }
+        }
+
+        [Fact]
+        public void AnObstacleThatIsNotDodgedInTheTutorialHitsObnezo()
+        {
+            using (Game game = Game.At("MiniGameRunnerTutorial"))
+            {
+                Collider2D obnezo = game.Get<Collider2D>("MiniGameRunnderObnezoDozdScript");
+                Collider2D mane = UnityEngine.Object.FindObjectOfType<MiniGameRunnerManeScript>().GetComponent<Collider2D>();
+                for (int i = 0; i < 1000 && mane; i++)
+                {
+                    game.Run("wait 0.02");
+                }
+                Assert.True(mane.bounds.Intersects(obnezo.bounds));
             }
         }
 

@@ -57,7 +57,7 @@ namespace Play
             MiniGameRunnerManagerScript manager = Kit.Script<MiniGameRunnerManagerScript>("MiniGameRunnerManagerScript");
             manager.waitPointTransform = Kit.Obj("waitPointTransform", null, -1, 0).transform;
 
-            GameObject obnezo = Body("MiniGameRunnderObnezoDozdScript", null, -4, 0.5f, 5);
+            GameObject obnezo = Body("MiniGameRunnderObnezoDozdScript", null, -2, 0.5f, 5);
             obnezo.tag = "Player";
             obnezo.AddComponent<Animator>();
             obnezo.AddComponent<MiniGameRunnderObnezoDozdScript>().groundCollider2D = ground;
@@ -119,7 +119,12 @@ namespace Play
             Manager_Gameplay gameplay = Kit.Script<Manager_Gameplay>("Manager_Gameplay");
             gameplay.MahdiarTransform = player.transform;
             gameplay.EnemyTransform = thief.transform;
-            Kit.Fill(Kit.Script<Manager_HUD>("Manager_HUD"));
+            Manager_HUD hud = Kit.Script<Manager_HUD>("Manager_HUD");
+            hud.Panel_Lose = Kit.Panel("Panel_Lose", hud.transform).transform;
+            hud.gamveOverRestartButton = Kit.Button("gamveOverRestartButton", hud.Panel_Lose);
+            hud.recordResultPanel = Kit.Panel("recordResultPanel", hud.transform);
+            hud.recordRestartButton = Kit.Button("recordRestartButton", hud.recordResultPanel.transform);
+            Kit.Fill(hud);
             Manager_Camera cameraManager = Kit.Script<Manager_Camera>("Manager_Camera");
             cameraManager.PositionOffset = new Vector3(3, 0, 0);
             Manager_Audio audio = Kit.Script<Manager_Audio>("Manager_Audio");
