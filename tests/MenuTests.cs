@@ -110,6 +110,12 @@ namespace Tests
                 Assert.Equal(new Vector3(1.5f, -2f, 0), GameStateScript.obnezoLastPositions["School"]);
                 game.Run("click continueButton", "wait 4");
                 Assert.Equal("EndStoryBoard", game.Scene);
+
+                GameStateScript.isHiMotherVoicePlayed = true;
+                new GameObject("SaveAndLoadManagerScript").AddComponent<SaveAndLoadManagerScript>();
+                game.Run("wait 0.1");
+                Assert.True(GameStateScript.isHiMotherVoicePlayed);
+                Assert.Single(Object.FindObjectsOfType<SaveAndLoadManagerScript>());
             }
         }
 

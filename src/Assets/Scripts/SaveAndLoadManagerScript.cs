@@ -15,6 +15,7 @@ public class SaveAndLoadManagerScript : MonoBehaviour {
         else
         {
             Destroy(this.gameObject);
+            return;
         }
 
         DontDestroyOnLoad(this.gameObject);
