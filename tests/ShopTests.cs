@@ -70,6 +70,11 @@ namespace Tests
                     game.Run("type codeIF NOSUCHCODE", "click giftCodeButton", "wait 0.1");
                     Assert.Equal(GiftCodeServer.GiftCodeServer.RefusedMessage, game.Get<Text>("messageTxt").text);
 
+                    server.Dispose();
+                    game.Run("click messageCloseButton", "type codeIF NOWRUZ1403", "click giftCodeButton", "wait 0.1");
+                    Assert.Equal("ﺖﺳﺍ ﻊﻄﻗ ﺖﻧﺮﺘﻨﯾﺍf", game.Get<Text>("messageTxt").text);
+                    Assert.True(Game.Find("loadingPanel") == null);
+
                     Application.internetReachability = NetworkReachability.NotReachable;
                     game.Run("click messageCloseButton", "type codeIF NOWRUZ1403", "click giftCodeButton", "wait 0.1");
                     Assert.Equal("ﺖﺳﺍ ﻊﻄﻗ ﺖﻧﺮﺘﻨﯾﺍf", game.Get<Text>("messageTxt").text);

@@ -358,9 +358,11 @@ namespace UnityEngine
     }
 
     // Fetches its URL with HttpClient when made; HTTP_PROXY (or http_proxy) points it at a proxy.
+    // error holds the failed status or the network failure, else null.
     public class WWW
     {
         public string text { get; private set; } = "";
+        public string error { get; private set; }
 
         public WWW(string url)
         {
@@ -375,11 +377,17 @@ namespace UnityEngine
                 }
                 using (HttpClient client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(10) })
                 {
-                    text = client.GetStringAsync(url).GetAwaiter().GetResult();
+                    HttpResponseMessage response = client.GetAsync(url).GetAwaiter().GetResult();
+                    text = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        error = (int)response.StatusCode + " " + response.ReasonPhrase;
+                    }
                 }
             }
             catch (Exception e)
             {
+                error = e.Message;
                 Debug.Log("WWW " + url + ": " + e.Message);
             }
         }

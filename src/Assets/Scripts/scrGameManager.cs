@@ -195,9 +195,9 @@ public class scrGameManager : MonoBehaviour
         WWW www = new WWW("http://giftcodes.example/api/UseCode?code=" + WWW.EscapeURL(codeIF.text));
 
         yield return www;
-        CallBack result = JsonUtility.FromJson<CallBack>(www.text);
+        CallBack result = string.IsNullOrEmpty(www.error) ? JsonUtility.FromJson<CallBack>(www.text) : null;
         print(www.text);
-        if (result.status == 1)
+        if (result != null && result.status == 1)
         {
             loadingPanel.SetActive(false);
             messagePanel.SetActive(true);
@@ -233,7 +233,7 @@ public class scrGameManager : MonoBehaviour
         {
             loadingPanel.SetActive(false);
             messagePanel.SetActive(true);
-            messageTxt.text = result.message;
+            messageTxt.text = result != null ? result.message : "ﺖﺳﺍ ﻊﻄﻗ ﺖﻧﺮﺘﻨﯾﺍf";
         }
     }
     #endregion
