@@ -297,6 +297,15 @@ namespace Tests
                 Assert.True(Game.Find("normalGameOvertPanelGameObject") != null);
                 Assert.Equal(0f, Time.timeScale);
             }
+            Dictionary<string, object> save = new Dictionary<string, object> { ["isMiniGameCutTimberOpened"] = 1, ["helpInfoDisplayed[4]"] = 1 };
+            using (Game game = new Game(save).Run("click miniGameMenuButton", "wait 4", "click cutTimberButton", "wait 4", "click helpPanelButton", "wait 11"))
+            {
+                game.Run("click recordVideoButton", "wait 1");
+                Assert.True(Game.Find("recordResultPanelGameObject") == null);
+                game.Run("wait 11");
+                Assert.True(Game.Find("recordResultPanelGameObject") != null);
+                Assert.Equal(2, GameStateScript.countGameOverCut);
+            }
         }
 
         [Fact]

@@ -67,7 +67,7 @@ public class GameManager : MonoBehaviour
                 recordResultPanelGameObject.SetActive(false);
                 blureOptimized.enabled = false;
                 FindObjectOfType<Saw>().Reset();
-                gameoverTimer = 0;
+                StartGameTimer();
             });
         });
         if (GameStateScript.countGameOverCut >= 2 && !GameStateScript.isInMiniGameFromOutOfGame)
