@@ -42,9 +42,15 @@ namespace Tests
                 game.Run("click exitShopButton", "click shopButton");
                 Assert.False(game.Get<Button>("tapsellBtn").interactable);
 
-                PlayerPrefs.SetInt("Minutes", (DateTime.Now.Minute + 30) % 60);
-                game.Run("click exitShopButton", "click shopButton");
-                Assert.True(game.Get<Button>("tapsellBtn").interactable);
+                foreach (int minutes in new[] { 10, 16 })
+                {
+                    DateTime watched = DateTime.Now.AddMinutes(-minutes);
+                    PlayerPrefs.SetInt("Day", watched.Day);
+                    PlayerPrefs.SetInt("Hour", watched.Hour);
+                    PlayerPrefs.SetInt("Minutes", watched.Minute);
+                    game.Run("click exitShopButton", "click shopButton");
+                    Assert.Equal(minutes > 15, game.Get<Button>("tapsellBtn").interactable);
+                }
             }
         }
 

@@ -104,7 +104,13 @@ public class scrGameManager : MonoBehaviour
         int tempTime = 0;
 
         print(PlayerPrefs.GetInt("Day") + "-" + PlayerPrefs.GetInt("Hour") + "-" + PlayerPrefs.GetInt("Minutes"));
-        tempTime = Mathf.Abs(System.DateTime.Now.Day - PlayerPrefs.GetInt("Day")) * 3600 + Mathf.Abs(System.DateTime.Now.Hour - PlayerPrefs.GetInt("Hour")) * 60 + Mathf.Abs(System.DateTime.Now.Minute - PlayerPrefs.GetInt("Minutes"));
+        System.DateTime now = System.DateTime.Now;
+        int days = now.Day - PlayerPrefs.GetInt("Day");
+        for (int month = -1; days < 0; month--)
+        {
+            days += System.DateTime.DaysInMonth(now.AddMonths(month).Year, now.AddMonths(month).Month);
+        }
+        tempTime = days * 1440 + (now.Hour - PlayerPrefs.GetInt("Hour")) * 60 + now.Minute - PlayerPrefs.GetInt("Minutes");
         print(tempTime);
 
         if (tempTime < delayPlayTapsell)
