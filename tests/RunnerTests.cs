@@ -103,6 +103,21 @@ namespace Tests
         }
 
         [Fact]
+        public void AShotIsKeptWhenItsAutoDestroyIsOffOrItsWaitIsMinusOne()
+        {
+            using (Game game = Game.At("MiniGameRunner"))
+            {
+                AutoDestroy shot = game.Get<Controller_Player_Gun>("gunButton").Projectile.GetComponent<AutoDestroy>();
+                shot.AutomaticDestroy = false;
+                game.Run("wait 4.5", "click gunButton");
+                shot.AutomaticDestroy = true;
+                shot.DestroyWait = -1;
+                game.Run("wait 6", "click gunButton", "wait 4");
+                Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<AutoDestroy>().Count(a => a.name == "playerProjectile(Clone)"));
+            }
+        }
+
+        [Fact]
         public void TheBoostChargesThenSpeedsThePlayerUntilItIsSpent()
         {
             using (Game game = Game.At("MiniGameRunner"))

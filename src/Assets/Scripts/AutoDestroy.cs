@@ -10,7 +10,10 @@ public class AutoDestroy : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-        Destroy(gameObject, DestroyWait);
+        if (AutomaticDestroy && DestroyWait >= 0)
+        {
+            Destroy(gameObject, DestroyWait);
+        }
 
 
 	}
