@@ -81,8 +81,8 @@ namespace Play
             Kit.Common();
             GameObject obnezo = Kit.Obj("OutCarpentryCinematicObnezoScript", null, -8, Story.FloorY);
             obnezo.AddComponent<OutCarpentryCinematicObnezoScript>().obnezoAnimator = obnezo.AddComponent<Animator>();
-            GameObject classmate = Kit.Obj("OutCarpentryCinematicHakelasiScript", null, -6, Story.FloorY);
-            classmate.AddComponent<OutCarpentryCinematicHakelasiScript>().hamkelasiAnimator = classmate.AddComponent<Animator>();
+            GameObject classmate = Kit.Obj("OutCarpentryCinematicHamkelasiScript", null, -6, Story.FloorY);
+            classmate.AddComponent<OutCarpentryCinematicHamkelasiScript>().hamkelasiAnimator = classmate.AddComponent<Animator>();
         }
 
         static void OutCarpentry()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-public class OutCarpentryCinematicHakelasiScript : MonoBehaviour {
+public class OutCarpentryCinematicHamkelasiScript : MonoBehaviour {
 
     public Animator hamkelasiAnimator;
 
