@@ -55,7 +55,7 @@ namespace Play
         {
             Camera camera = Kit.Common(true);
             MiniGameElectricGroundScript ground = Kit.Script<MiniGameElectricGroundScript>("MiniGameElectricGroundScript");
-            ground.electricLevelsJsonText = Levels("Project_SydevioGame-master/Assets/Scripts/MiniGamesScripts/electricLevels.json");
+            ground.electricLevelsJsonText = Levels("Assets/Scripts/MiniGamesScripts/electricLevels.json");
             ground.maxLevel = 2;
             ground.maxLevelInGame = 1;
             ground.blureOptimized = camera.GetComponent<BlurOptimized>();
