@@ -91,9 +91,9 @@ public class Manager_Background : MonoBehaviour
     {
         itemPosition.y = -6;
 
-        GameObject mooshak = (GameObject)Instantiate(Item[Random.Range(0, Item.Count)], itemPosition, new Quaternion(0, 0, 0, 0));
+        GameObject item = Instantiate(Item[Random.Range(0, Item.Count)], itemPosition, new Quaternion(0, 0, 0, 0));
 
-        Destroy(mooshak, 60); 
+        Destroy(item, 60); 
     }
 
     void AddBackgroundItemCount()

@@ -101,8 +101,6 @@ public class scrGameManager : MonoBehaviour
     bool AllowShowTapsell()
     {
 
-        int tempTime = 0;
-
         print(PlayerPrefs.GetInt("Day") + "-" + PlayerPrefs.GetInt("Hour") + "-" + PlayerPrefs.GetInt("Minutes"));
         System.DateTime now = System.DateTime.Now;
         int days = now.Day - PlayerPrefs.GetInt("Day");
@@ -110,10 +108,10 @@ public class scrGameManager : MonoBehaviour
         {
             days += System.DateTime.DaysInMonth(now.AddMonths(month).Year, now.AddMonths(month).Month);
         }
-        tempTime = days * 1440 + (now.Hour - PlayerPrefs.GetInt("Hour")) * 60 + now.Minute - PlayerPrefs.GetInt("Minutes");
-        print(tempTime);
+        int elapsedMinutes = days * 1440 + (now.Hour - PlayerPrefs.GetInt("Hour")) * 60 + now.Minute - PlayerPrefs.GetInt("Minutes");
+        print(elapsedMinutes);
 
-        if (tempTime < delayPlayTapsell)
+        if (elapsedMinutes < delayPlayTapsell)
         {
             return false;
         }

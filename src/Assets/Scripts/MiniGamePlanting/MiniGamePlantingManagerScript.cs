@@ -201,7 +201,7 @@ public class MiniGamePlantingManagerScript : MonoBehaviour
                 break;
 
             case 1:
-                MiniGamePlantingKhakDarGoldanScript.instance.AddGoldanToGame();
+                MiniGamePlantingKhakDarGoldanScript.instance.AddKhakToGame();
                 Destroy(MiniGamePlantingKhakInDragScript.instance.gameObject);
 
                 break;

@@ -160,20 +160,20 @@ public class MiniGamePlumberGroundScript : MonoBehaviour
             SearchForSendWaterToAround(startX + moveXFromStart, startY + moveYFromStart);
         }
 
-        bool isEndHasBeenGoted = false;
+        bool isEndReached = false;
 
         if (endX < 0)
         {
             if (hasWater[endX + 1, endY] && miniGamePlumberPipeScripts[endX + 1, endY].hasOpenGateInLeft)
             {
-                isEndHasBeenGoted = true;
+                isEndReached = true;
             }
         }
         else if (endX > (miniGamePlumberPipeScripts.GetLength(0) - 1))
         {
             if (hasWater[endX - 1, endY] && miniGamePlumberPipeScripts[endX - 1, endY].hasOpenGateInRight)
             {
-                isEndHasBeenGoted = true;
+                isEndReached = true;
             }
         }
 
@@ -181,18 +181,18 @@ public class MiniGamePlumberGroundScript : MonoBehaviour
         {
             if (hasWater[endX, endY + 1] && miniGamePlumberPipeScripts[endX, endY + 1].hasOpenGateInUp)
             {
-                isEndHasBeenGoted = true;
+                isEndReached = true;
             }
         }
         else if (endY > (miniGamePlumberPipeScripts.GetLength(1) - 1))
         {
             if (hasWater[endX, endY - 1] && miniGamePlumberPipeScripts[endX, endY - 1].hasOpenGateInDown)
             {
-                isEndHasBeenGoted = true;
+                isEndReached = true;
             }
         }
 
-        if (isEndHasBeenGoted && !isInWin)
+        if (isEndReached && !isInWin)
         {
             isInWin = true;
 

@@ -199,8 +199,7 @@ public class MiniGameElectricGroundScript : MonoBehaviour
 					GameStateScript.maxLevelOpenedInMiniGameElectric = levelIndex + 1;
 				}
 
-				int curSolveTimeInSeconds = (int)curSolveTime;
-				successTimeText.text = "ﻪﯿﻧﺎﺛ " + curSolveTimeInSeconds;
+				successTimeText.text = "ﻪﯿﻧﺎﺛ " + ((int)curSolveTime);
 				Time.timeScale = 0;
 
 
@@ -322,14 +321,14 @@ public class MiniGameElectricGroundScript : MonoBehaviour
 		backgroundOffGameObject.SetActive(true);
 		backgroundOnGameObject.SetActive(false);
 
-		JSONNode jSONNode = JSON.Parse(electricLevelsJsonText.text);
-        size = jSONNode["electricLevels"][levelIndex]["size"].AsInt;
+		JSONNode electricJsonObject = JSON.Parse(electricLevelsJsonText.text);
+        size = electricJsonObject["electricLevels"][levelIndex]["size"].AsInt;
 
-        TileContent[] tileContents = new TileContent[jSONNode["electricLevels"][levelIndex]["tiles"].Count];
+        TileContent[] tileContents = new TileContent[electricJsonObject["electricLevels"][levelIndex]["tiles"].Count];
 
-        for (int i = 0; i < jSONNode["electricLevels"][levelIndex]["tiles"].Count; i++)
+        for (int i = 0; i < electricJsonObject["electricLevels"][levelIndex]["tiles"].Count; i++)
         {
-            tileContents[i] = new TileContent(jSONNode["electricLevels"][levelIndex]["tiles"][i]["type"].AsInt, jSONNode["electricLevels"][levelIndex]["tiles"][i]["x"].AsInt, jSONNode["electricLevels"][levelIndex]["tiles"][i]["y"].AsInt, jSONNode["electricLevels"][levelIndex]["tiles"][i]["rotateState"].AsInt);
+            tileContents[i] = new TileContent(electricJsonObject["electricLevels"][levelIndex]["tiles"][i]["type"].AsInt, electricJsonObject["electricLevels"][levelIndex]["tiles"][i]["x"].AsInt, electricJsonObject["electricLevels"][levelIndex]["tiles"][i]["y"].AsInt, electricJsonObject["electricLevels"][levelIndex]["tiles"][i]["rotateState"].AsInt);
         }
 
 		if (miniGameElectricTileScripts!=null && miniGameElectricTileScripts.Length>0)

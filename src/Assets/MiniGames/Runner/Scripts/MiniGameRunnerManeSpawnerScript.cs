@@ -40,14 +40,14 @@ public class MiniGameRunnerManeSpawnerScript : MonoBehaviour
         if (!hasFreeSpawnPoint)
             return;
 
-        int randomanManeIndex = UnityEngine.Random.Range(0, maneGameObjects.Length);
-        int randomanSpawnPointIndex = UnityEngine.Random.Range(0, spawnPoints.Length);
+        int randomManeIndex = UnityEngine.Random.Range(0, maneGameObjects.Length);
+        int randomSpawnPointIndex = UnityEngine.Random.Range(0, spawnPoints.Length);
 
-        if (curSpawnedManeGameObjects[randomanSpawnPointIndex] == null)
+        if (curSpawnedManeGameObjects[randomSpawnPointIndex] == null)
         {
-            GameObject maneGameObject = Instantiate(maneGameObjects[randomanManeIndex], spawnPoints[randomanSpawnPointIndex].position, 
+            GameObject maneGameObject = Instantiate(maneGameObjects[randomManeIndex], spawnPoints[randomSpawnPointIndex].position, 
                 Quaternion.Euler(0, 0, 0));
-            curSpawnedManeGameObjects[randomanSpawnPointIndex] = maneGameObject;
+            curSpawnedManeGameObjects[randomSpawnPointIndex] = maneGameObject;
         }
         else
         {

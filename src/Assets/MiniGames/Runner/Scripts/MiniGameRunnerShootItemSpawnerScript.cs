@@ -28,10 +28,10 @@ public class MiniGameRunnerShootItemSpawnerScript : MonoBehaviour
 
     void Spawn()
     {
-        int randomanManeIndex = UnityEngine.Random.Range(0, shootItemGameObjects.Length);
-        int randomanSpawnPointIndex = UnityEngine.Random.Range(0, spawnPoints.Length);
+        int randomShootItemIndex = UnityEngine.Random.Range(0, shootItemGameObjects.Length);
+        int randomSpawnPointIndex = UnityEngine.Random.Range(0, spawnPoints.Length);
 
-        GameObject shootItemGameObject = Instantiate(shootItemGameObjects[randomanManeIndex], spawnPoints[randomanSpawnPointIndex].position,
+        GameObject shootItemGameObject = Instantiate(shootItemGameObjects[randomShootItemIndex], spawnPoints[randomSpawnPointIndex].position,
             Quaternion.Euler(0, 0, 0));
         Rigidbody2D rigidBody2DComponent = shootItemGameObject.GetComponent<Rigidbody2D>();
         rigidBody2DComponent.AddForce(new Vector2(-30, 0));

@@ -64,9 +64,8 @@ public class MiniGameEggCollectEggSpawnerScript : MonoBehaviour {
 
             spawnChikenIndex = Random.Range(0, chickens.Length);
 
-            bool sp = false;
-            sp = Random.Range(0, 100) <= 20;
-            if (sp) {
+            bool isSpecialEgg = Random.Range(0, 100) <= 20;
+            if (isSpecialEgg) {
                 spawnEggTypeIndex = Random.Range(2, eggPrefabs.Length);
             }
             else

@@ -47,7 +47,7 @@ public class MiniGameEggCollectManagerScript : MonoBehaviour {
             scrGameManager._Instance.PlayTapsell(() => {
                 Time.timeScale = 1;
                 curHealth = maxHealth;
-                healthBarContentImage.fillAmount = (float)curHealth / (float)maxHealth;
+                healthBarContentImage.fillAmount = (float)curHealth / maxHealth;
                 recordResultPanelGameObject.SetActive(false);
                 blureOptimized.enabled = false;
                 videoButton.interactable = false;
@@ -70,31 +70,31 @@ public class MiniGameEggCollectManagerScript : MonoBehaviour {
         if (!GameStateScript.isInMiniGameFromOutOfGame && MiniGameEggCollectBasketScript.instance.curEggInBasketNumber == 10) {
             GameStateScript.isMiniGameEggCollectSolved = true;
             GameStateScript.isMiniGameEggCollectOpened = true;
-            if (!isInWinProecess) {
+            if (!isInWinProcess) {
                 StartCoroutine(SolveIEnumerator());
             }
         }
 	}
 
     IEnumerator SolveIEnumerator () {
-        isInWinProecess = true;
+        isInWinProcess = true;
         winAudioSource.Play();
         yield return new WaitForSeconds(2.5f);
         SceneManagerScript.instance.LoadScene("OutHome");
     }
 
     int curHealth;
-    bool isInWinProecess = false;
+    bool isInWinProcess = false;
 
     public void EggHitedToGround(MiniGameEggCollectEggScript eggScript ) {
-        if (isInWinProecess) {
+        if (isInWinProcess) {
             return;
         }
 
         if (eggScript.type == 1 || eggScript.type == 2)
         {
             curHealth--;
-            healthBarContentImage.fillAmount = (float)curHealth / (float)maxHealth;
+            healthBarContentImage.fillAmount = (float)curHealth / maxHealth;
             if (curHealth <= 0 && !gameOvered)
             {
                 gameOvered = true;

@@ -48,13 +48,13 @@ public class MiniGameLampsWireScript : MonoBehaviour
             {
                 Destroy(lampPointTransforms[i].GetChild(0).gameObject);
             }
-            int randomInt1to200 = UnityEngine.Random.Range(0, 100);
+            int randomPercent = UnityEngine.Random.Range(0, 100);
             GameObject newSpawnLampGameObject = null;
-            if (randomInt1to200 < 50) // Normal
+            if (randomPercent < 50) // Normal
             {
                 newSpawnLampGameObject = UnityEngine.GameObject.Instantiate(MiniGameLampsManagerScript.instance.normalLampGameObjects[UnityEngine.Random.Range(0, MiniGameLampsManagerScript.instance.normalLampGameObjects.Length)]);
             }
-            else if (randomInt1to200 < 80) // Burned
+            else if (randomPercent < 80) // Burned
             {
                 newSpawnLampGameObject = UnityEngine.GameObject.Instantiate(MiniGameLampsManagerScript.instance.burnedLampGameObjects[UnityEngine.Random.Range(0, MiniGameLampsManagerScript.instance.burnedLampGameObjects.Length)]);
             }

@@ -35,7 +35,7 @@ public class MiniGamePlantingKhakDarGoldanScript : MonoBehaviour
         }
     }
 
-    public void AddGoldanToGame()
+    public void AddKhakToGame()
     {
         khakIsInGame = true;
         spriteRendererComponent.color = Color.white;

@@ -9,7 +9,7 @@ public class MiniGameCarpetryArreScript : MonoBehaviour
     private Vector3 lastMouseWorldPositiont;
     private Vector3 delta;
     private bool deltaSeted;
-    Vector3 vector3 = new Vector3();
+    Vector3 dragStartPosition = new Vector3();
     void Awake()
     {
         instance = this;
@@ -34,7 +34,7 @@ public class MiniGameCarpetryArreScript : MonoBehaviour
             if (!deltaSeted)
             {
                 delta = transform.position - currentPostition;
-                vector3 = transform.position;
+                dragStartPosition = transform.position;
                 deltaSeted = true;
             }
             lastMouseWorldPositiont = currentPostition;

@@ -19,7 +19,7 @@ public class MiniGameCarpetryGoalPointScript : MonoBehaviour
     {
         if (other.gameObject.tag == "MiniGameCarpentryArreMainPoint")
         {
-            GameObject gameObject = Instantiate(impactGameObject, transform.position, Quaternion.identity, transform.parent.parent);
+            Instantiate(impactGameObject, transform.position, Quaternion.identity, transform.parent.parent);
             Destroy(this.gameObject);
         }
     }
