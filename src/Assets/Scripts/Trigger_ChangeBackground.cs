@@ -22,6 +22,6 @@ public class Trigger_ChangeBackground : MonoBehaviour
 
     public void DisabeTrigger()
     {
-        disableTrigger = true; ;
+        disableTrigger = true;
     }
 }

@@ -8,17 +8,17 @@ public class ClassRoomBagsUIScript : MonoBehaviour
 
     public Button finishButton;
 
-    public UnityEngine.UI.Button greenBagButton;
-    public UnityEngine.UI.Button blueBagButton;
-    public UnityEngine.UI.Button redBagButton;
+    public Button greenBagButton;
+    public Button blueBagButton;
+    public Button redBagButton;
 
-    public UnityEngine.UI.Button greenBagOpenButton;
-    public UnityEngine.UI.Button blueBagOpenButton;
-    public UnityEngine.UI.Button redBagOpenButton;
+    public Button greenBagOpenButton;
+    public Button blueBagOpenButton;
+    public Button redBagOpenButton;
 
     bool bagIsOpen = false;
 
-    public UnityEngine.UI.Image[] bagImages;
+    public Image[] bagImages;
     
     AudioSource audioSourceComponent;
 

@@ -87,7 +87,7 @@ public class GameStateScript : MonoBehaviour
     {
         get
         {
-            return (PlayerPrefs.GetInt("Sounds") == 1) ? true : false;
+            return PlayerPrefs.GetInt("Sounds") == 1;
         }
         set
         {

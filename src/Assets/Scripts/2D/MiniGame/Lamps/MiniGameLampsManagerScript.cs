@@ -177,7 +177,7 @@ public class MiniGameLampsManagerScript : MonoBehaviour
         {
             curHealth = 0;
         }
-        healthBarContentImage.fillAmount = (float)curHealth / (float)maxHealt;
+        healthBarContentImage.fillAmount = (float)curHealth / maxHealt;
         if (curHealth <= 0)
         {
             if (GameStateScript.isInMiniGameFromOutOfGame)
