@@ -108,15 +108,15 @@ public class MiniGameElectricTileScript : MonoBehaviour
 		}
 	}
 
-	public bool HasOpenGate(Direction wichDirection)
+	public bool HasOpenGate(Direction whichDirection)
 	{
-		if (wichDirection == Direction.up)
+		if (whichDirection == Direction.up)
 			return hasOpenGateInUp;
-		else if (wichDirection == Direction.right)
+		else if (whichDirection == Direction.right)
 			return hasOpenGateInRight;
-		else if (wichDirection == Direction.down)
+		else if (whichDirection == Direction.down)
 			return hasOpenGateInDown;
-		else if (wichDirection == Direction.left)
+		else if (whichDirection == Direction.left)
 			return hasOpenGateInLeft;
 		else
 			return false;

@@ -7,7 +7,7 @@ public class OutCarpentryCinematicObnezoScript : MonoBehaviour {
 
     public Animator obnezoAnimator;
 
-    private bool stoped = false;
+    private bool stopped = false;
 
 	// Use this for initialization
 	void Start () {
@@ -16,18 +16,18 @@ public class OutCarpentryCinematicObnezoScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if((transform.position.x >= -3.6f) && (!stoped))
+		if((transform.position.x >= -3.6f) && (!stopped))
         {
-            stoped = true;
+            stopped = true;
             obnezoAnimator.SetBool("isInWalk", false);
-            StartCoroutine(RecivedIEnumerator());
-        } else if(!stoped)
+            StartCoroutine(ReachedIEnumerator());
+        } else if(!stopped)
         {
             transform.position += new Vector3(2.0f * Time.deltaTime, 0);
         }
 	}
 
-    IEnumerator RecivedIEnumerator()
+    IEnumerator ReachedIEnumerator()
     {
         yield return new WaitForSeconds(1f);
         SceneManagerScript.instance.LoadScene("OutCarpentry");

@@ -26,10 +26,10 @@ public class OutCarpentryOutHomeButtonScript : TargetButtonScript {
     {
         base.Reached();
 
-        StartCoroutine(GoToOutHomeIEnmerator());
+        StartCoroutine(GoToOutHomeIEnumerator());
     }
 
-    IEnumerator GoToOutHomeIEnmerator()
+    IEnumerator GoToOutHomeIEnumerator()
     {
         audioSourceComponent.Play();
 

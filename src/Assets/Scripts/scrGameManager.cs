@@ -190,10 +190,10 @@ public class scrGameManager : MonoBehaviour
         else
         {
             loadingPanel.SetActive(true);
-            StartCoroutine(chekCode());
+            StartCoroutine(CheckCode());
         }
     }
-    IEnumerator chekCode()
+    IEnumerator CheckCode()
     {
 
         WWW www = new WWW("http://giftcodes.example/api/UseCode?code=" + WWW.EscapeURL(codeIF.text));

@@ -103,7 +103,7 @@ public class MiniGamePlumberGroundScript : MonoBehaviour
 
     void Update()
     {
-        FixPrefredTilePositions();
+        FixPreferredTilePositions();
         FixTilePositions();
 
         curSolveTime += Time.deltaTime;
@@ -457,7 +457,7 @@ public class MiniGamePlumberGroundScript : MonoBehaviour
         borederGameObject.transform.localScale = new Vector3(0.1875f * size, 0.1875f * size, 1);
     }
 
-    void FixPrefredTilePositions()
+    void FixPreferredTilePositions()
     {
         tilePositions = null;
         tilePositions = new Vector3[size, size];

@@ -118,7 +118,7 @@ public class MiniGameElectricGroundScript : MonoBehaviour
         #endif
 
 
-        FixPrefredTilePositions();
+        FixPreferredTilePositions();
 
         FixTilePositions();
 
@@ -275,7 +275,7 @@ public class MiniGameElectricGroundScript : MonoBehaviour
     {
         miniGameElectricTileScripts[x, y].rotateNumber += 1;
     }
-    void FixPrefredTilePositions()
+    void FixPreferredTilePositions()
     {
         tilePositions = null;
         tilePositions = new Vector3[size, size];

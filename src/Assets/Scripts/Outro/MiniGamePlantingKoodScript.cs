@@ -29,7 +29,7 @@ public class MiniGamePlantingKoodScript : MonoBehaviour
     {
         if (!koodIsInGame)
         {
-            CheckAndVerfyInDragGameObject();
+            CheckAndVerifyInDragGameObject();
         }
     }
 
@@ -38,7 +38,7 @@ public class MiniGamePlantingKoodScript : MonoBehaviour
         koodIsInGame = true;
     }
 
-    private void CheckAndVerfyInDragGameObject()
+    private void CheckAndVerifyInDragGameObject()
     {
         if (collider2DComponent.bounds.Intersects(inDragGameObjectCollider2D.bounds))
         {

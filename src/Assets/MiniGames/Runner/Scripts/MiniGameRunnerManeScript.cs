@@ -3,7 +3,7 @@ using UnityEngine;
 public class MiniGameRunnerManeScript : MonoBehaviour
 {
     bool shouldGoToWaitPoint = true;
-    bool reachToWaithPoint;
+    bool reachedWaitPoint;
     float moveSpeed1 = 2;
     float moveSpeed2 = 5;
     float waitTime = 7;
@@ -23,7 +23,7 @@ public class MiniGameRunnerManeScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (shouldGoToWaitPoint && !reachToWaithPoint)
+        if (shouldGoToWaitPoint && !reachedWaitPoint)
         {
             transform.position += new Vector3(-moveSpeed1 * Time.deltaTime, 0);
         }
@@ -31,10 +31,10 @@ public class MiniGameRunnerManeScript : MonoBehaviour
         if (transform.position.x <= MiniGameRunnerManagerScript.instance.waitPointTransform.position.x)
         {
             shouldGoToWaitPoint = false;
-            reachToWaithPoint = true;
+            reachedWaitPoint = true;
         }
 
-        if (reachToWaithPoint)
+        if (reachedWaitPoint)
         {
             curWaitTime += Time.deltaTime;
             if (curWaitTime >= waitTime && !shooted)
@@ -52,7 +52,7 @@ public class MiniGameRunnerManeScript : MonoBehaviour
         else
         {
             shouldGoToWaitPoint = false;
-            reachToWaithPoint = false;
+            reachedWaitPoint = false;
         }
         if (!shouldGoToWaitPoint)
         {

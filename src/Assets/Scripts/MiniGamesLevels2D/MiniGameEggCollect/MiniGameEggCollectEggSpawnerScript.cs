@@ -28,7 +28,7 @@ public class MiniGameEggCollectEggSpawnerScript : MonoBehaviour {
 
     bool spawned = true;
     int spawnEggTypeIndex;
-    int spawnChikenIndex;
+    int spawnChickenIndex;
 
 	void Start () {
         inUseMinTime = baseMinTime;
@@ -62,7 +62,7 @@ public class MiniGameEggCollectEggSpawnerScript : MonoBehaviour {
                 spawnTime = Random.Range(0.4f, 1.1f);
             }
 
-            spawnChikenIndex = Random.Range(0, chickens.Length);
+            spawnChickenIndex = Random.Range(0, chickens.Length);
 
             bool isSpecialEgg = Random.Range(0, 100) <= 20;
             if (isSpecialEgg) {
@@ -77,7 +77,7 @@ public class MiniGameEggCollectEggSpawnerScript : MonoBehaviour {
         }
         if (curSpawnTime >= spawnTime) {
             curSpawnTime = 0;
-            chickens[spawnChikenIndex].Spawn(spawnEggTypeIndex, speed);
+            chickens[spawnChickenIndex].Spawn(spawnEggTypeIndex, speed);
             spawned = true;
         }
 	}

@@ -32,7 +32,7 @@ public class MiniGamePlantingGoldanScript : MonoBehaviour
     {
         if (!goldanIsInGame)
         {
-            CheckAndVerfyInDragGameObject();
+            CheckAndVerifyInDragGameObject();
         }
     }
 
@@ -42,7 +42,7 @@ public class MiniGamePlantingGoldanScript : MonoBehaviour
         spriteRendererComponent.color = Color.white;
     }
 
-    private void CheckAndVerfyInDragGameObject()
+    private void CheckAndVerifyInDragGameObject()
     {
         if (collider2DComponent.bounds.Intersects(inDragGameObjectColider2D.bounds))
         {

@@ -31,7 +31,7 @@ public class MiniGamePlantingKhakDarGoldanScript : MonoBehaviour
     {
         if (!khakIsInGame)
         {
-            CheckAndVerfyInDragGameObject();
+            CheckAndVerifyInDragGameObject();
         }
     }
 
@@ -41,7 +41,7 @@ public class MiniGamePlantingKhakDarGoldanScript : MonoBehaviour
         spriteRendererComponent.color = Color.white;
     }
 
-    private void CheckAndVerfyInDragGameObject()
+    private void CheckAndVerifyInDragGameObject()
     {
         if (collider2DComponent.bounds.Intersects(inDragGameObjectCollider2D.bounds))
         {

@@ -39,10 +39,10 @@ public class SchoolHamkelasiButtonScript : TargetButtonScript
         base.Reached();
         buttonComponent.targetGraphic.enabled = false;
         buttonComponent.enabled = false;
-        StartCoroutine(PlayObnezoAndHamlekasiDialog());
+        StartCoroutine(PlayObnezoAndHamkelasiDialog());
     }
 
-    IEnumerator PlayObnezoAndHamlekasiDialog ()
+    IEnumerator PlayObnezoAndHamkelasiDialog ()
     {
         ObnezoCharacterScript.instance.isInDialog = true;
         iSayToTeacherPart1AudioSource.Play();

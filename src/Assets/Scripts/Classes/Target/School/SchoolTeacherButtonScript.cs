@@ -36,10 +36,10 @@ public class SchoolTeacherButtonScript : TargetButtonScript
         base.Reached();
         buttonComponent.enabled = false;
         buttonComponent.targetGraphic.enabled = false;
-        StartCoroutine(DisplayDialogIEnumeretor());
+        StartCoroutine(DisplayDialogIEnumerator());
     }
 
-    IEnumerator DisplayDialogIEnumeretor ()
+    IEnumerator DisplayDialogIEnumerator ()
     {
         ObnezoCharacterScript.instance.isInDialog = true;
         teacherAnimator.SetTrigger("WeWantKnowAboutElectricTalkingPart1");

@@ -6,7 +6,7 @@ public class MiniGameCarpetryArreScript : MonoBehaviour
 
     private Collider2D collider2DComponent;
     private AudioSource audioSourceComponent;
-    private Vector3 lastMouseWorldPositiont;
+    private Vector3 lastMouseWorldPosition;
     private Vector3 delta;
     private bool deltaSeted;
     Vector3 dragStartPosition = new Vector3();
@@ -30,15 +30,15 @@ public class MiniGameCarpetryArreScript : MonoBehaviour
             {
                 audioSourceComponent.Play();
             }
-            Vector3 currentPostition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector3 currentPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             if (!deltaSeted)
             {
-                delta = transform.position - currentPostition;
+                delta = transform.position - currentPosition;
                 dragStartPosition = transform.position;
                 deltaSeted = true;
             }
-            lastMouseWorldPositiont = currentPostition;
-            transform.position = currentPostition + delta;
+            lastMouseWorldPosition = currentPosition;
+            transform.position = currentPosition + delta;
         }
         else
         {

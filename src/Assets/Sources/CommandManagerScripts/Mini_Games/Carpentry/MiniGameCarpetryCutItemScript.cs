@@ -17,7 +17,7 @@ public class MiniGameCarpetryCutItemScript : MonoBehaviour
     public float falseCutTime = 8;
 
 
-    private bool setFaild;
+    private bool setFailed;
     // Use this for initialization
     void Awake()
     {
@@ -25,7 +25,7 @@ public class MiniGameCarpetryCutItemScript : MonoBehaviour
         Collider2D[] collider2Ds = GetComponents<Collider2D>();
         innerCollider2D = collider2Ds[0];
         outterCollider2D = collider2Ds[1];
-        setFaild = false;
+        setFailed = false;
     }
 
     void Start()
@@ -54,10 +54,10 @@ public class MiniGameCarpetryCutItemScript : MonoBehaviour
             }
 
         }
-        if (curFalseCutTime >= falseCutTime && !setFaild)
+        if (curFalseCutTime >= falseCutTime && !setFailed)
         {
             MiniGameCarpetryManagerScript.instance.Failed();
-            setFaild = true;
+            setFailed = true;
         }
 
     }
