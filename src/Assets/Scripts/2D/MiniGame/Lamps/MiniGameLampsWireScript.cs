@@ -52,24 +52,24 @@ public class MiniGameLampsWireScript : MonoBehaviour
             GameObject newSpawnLampGameObject = null;
             if (randomPercent < 50) // Normal
             {
-                newSpawnLampGameObject = UnityEngine.GameObject.Instantiate(MiniGameLampsManagerScript.instance.normalLampGameObjects[UnityEngine.Random.Range(0, MiniGameLampsManagerScript.instance.normalLampGameObjects.Length)]);
+                newSpawnLampGameObject = Instantiate(MiniGameLampsManagerScript.instance.normalLampGameObjects[UnityEngine.Random.Range(0, MiniGameLampsManagerScript.instance.normalLampGameObjects.Length)]);
             }
             else if (randomPercent < 80) // Burned
             {
-                newSpawnLampGameObject = UnityEngine.GameObject.Instantiate(MiniGameLampsManagerScript.instance.burnedLampGameObjects[UnityEngine.Random.Range(0, MiniGameLampsManagerScript.instance.burnedLampGameObjects.Length)]);
+                newSpawnLampGameObject = Instantiate(MiniGameLampsManagerScript.instance.burnedLampGameObjects[UnityEngine.Random.Range(0, MiniGameLampsManagerScript.instance.burnedLampGameObjects.Length)]);
             }
             else // Special Lamps
             {
                 switch (UnityEngine.Random.Range(0, 3))
                 {
                     case 0: // Speed Up
-                        newSpawnLampGameObject = UnityEngine.GameObject.Instantiate(MiniGameLampsManagerScript.instance.speedUpLampGameObject);
+                        newSpawnLampGameObject = Instantiate(MiniGameLampsManagerScript.instance.speedUpLampGameObject);
                         break;
                     case 1: // Speed Down
-                        newSpawnLampGameObject = UnityEngine.GameObject.Instantiate(MiniGameLampsManagerScript.instance.speedDownLampGameObject);
+                        newSpawnLampGameObject = Instantiate(MiniGameLampsManagerScript.instance.speedDownLampGameObject);
                         break;
                     case 2: // Cracked
-                        newSpawnLampGameObject = UnityEngine.GameObject.Instantiate(MiniGameLampsManagerScript.instance.crackedLampGameObject);
+                        newSpawnLampGameObject = Instantiate(MiniGameLampsManagerScript.instance.crackedLampGameObject);
                         break;
                 }
             }
