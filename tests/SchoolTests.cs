@@ -108,7 +108,7 @@ namespace Tests
         {
             using (Game game = Game.At("ClassRoom", "isMiniGameClassRoomSolved"))
             {
-                game.Run("click yesButton", "wait 2.5");
+                game.Run("click yesButton", "wait 0.5", "click noButton", "wait 2");
                 Assert.True(GameStateScript.isBagWatched);
                 Assert.True(Game.Find("bagsUICanvasGameObject") != null);
                 game.Run("click greenBagButton", "click greenBagOpenButton", "click blueBagButton", "click blueBagOpenButton", "click redBagButton");

@@ -26,6 +26,8 @@ public class ElectionScript : MonoBehaviour
                 break;
         }
         yesButton.onClick.AddListener(() => {
+            if (clicked) return;
+            clicked = true;
             switch (SceneManagerScript.instance.GetSceneName())
             {
                 case "ClassRoom":
@@ -39,6 +41,8 @@ public class ElectionScript : MonoBehaviour
         });
 	
         noButton.onClick.AddListener(() => {
+            if (clicked) return;
+            clicked = true;
             switch (SceneManagerScript.instance.GetSceneName())
             {
                 case "ClassRoom":
