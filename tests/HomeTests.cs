@@ -93,6 +93,10 @@ namespace Tests
                 Assert.True(GameStateScript.isBasketCatched);
                 Assert.True(Game.Find("basket") == null);
             }
+            using (Game game = Game.At("HomeHall", "isMiniGameCaroetrySolved", "isTalkedWithMotherPart1", "isGoToSchoolWithHamkelasiHa"))
+            {
+                Assert.False(Game.Clickable("HomeHallBasketButtonScript"));
+            }
             using (Game game = Game.At("HomeHall", "isMiniGameCaroetrySolved", "isTalkedWithMotherPart1", "isMiniGameEggCollectSolved", "isHiMotherVoicePlayed"))
             {
                 Assert.True(Game.Find("moneyGameObject") != null);

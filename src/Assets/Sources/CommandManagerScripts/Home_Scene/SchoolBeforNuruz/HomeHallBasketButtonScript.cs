@@ -27,7 +27,7 @@ public class HomeHallBasketButtonScript : TargetButtonScript
     protected override void OnUpdate()
     {
         base.OnUpdate();
-        if (GameStateScript.isTalkedWithMotherPart1 && !GameStateScript.isBasketCatched && !buttonComponent.enabled)
+        if (GameStateScript.isTalkedWithMotherPart1 && !GameStateScript.isBasketCatched && !GameStateScript.isGoToSchoolWithHamkelasiHa && !buttonComponent.enabled)
         {
             buttonComponent.enabled = true;
             buttonComponent.targetGraphic.enabled = true;
