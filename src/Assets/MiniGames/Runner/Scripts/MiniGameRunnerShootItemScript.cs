@@ -16,7 +16,10 @@ public class MiniGameRunnerShootItemScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        
+        if (transform.position.x <= Camera.main.transform.position.x - 2.5f)
+        {
+            Destroy(gameObject);
+        }
     }
 
     private void OnCollisionEnter2D(Collision2D other)
