@@ -22,6 +22,7 @@ public class CameraShock : MonoBehaviour {
 		this.time = time;
 		//振动器开启	重置计时器
 		timer = 0;
+		CancelInvoke();
 		DoShock();
 	}
 
