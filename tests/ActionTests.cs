@@ -269,7 +269,17 @@ namespace Tests
             {
                 Assert.True(Game.Find("helpPanel") != null);
                 game.Run("click helpPanelButton");
-                Play(game, 120, Sawyer(game), () => GameStateScript.isMiniGameCutTimberSolved);
+                Func<string> sawyer = Sawyer(game);
+                float lastSawY = 2;
+                float longestSawStep = 0;
+                Play(game, 120, () =>
+                {
+                    float sawY = UnityEngine.Object.FindObjectOfType<Saw>().transform.position.y;
+                    longestSawStep = Math.Max(longestSawStep, Math.Abs(sawY - lastSawY));
+                    lastSawY = sawY;
+                    return sawyer();
+                }, () => GameStateScript.isMiniGameCutTimberSolved);
+                Assert.True(longestSawStep < 0.5f);
                 Assert.True(GameStateScript.isMiniGameCutTimberSolved);
                 Assert.True(GameManager.instance.ingameScore >= 15);
                 game.Run("release", "wait 7");

@@ -79,7 +79,7 @@ public class Saw : MonoBehaviour {
 		}
 
 
-		if (moveTimer < moveTime) {
+		if (!pause && moveTimer < moveTime) {
 			moveTimer += Time.unscaledDeltaTime;
 		}
 
