@@ -125,9 +125,9 @@ public class TrunkManager : MonoBehaviour {
 			if (!toDestroyList[i].GetComponent<TruckConroller>().iAmTheFirst) {
 				toDestroyList[0].GetComponent<TruckConroller>().ActiveFirstCutedPoint();
 			}
-			toDestroyList[toDestroyList.Count - 1].GetComponent<TruckConroller>().ActiveLastCutedPoint();
 			toDestroyList[i].GetComponent<TruckConroller>().Cut();
 		}
+		toDestroyList[toDestroyList.Count - 1].GetComponent<TruckConroller>().ActiveLastCutedPoint();
 	}
 
 	public void RemoveFromPool(GameObject go) {
