@@ -53,7 +53,7 @@ public class OutHomeHamkelasiHaButtonScript : TargetButtonScript {
                 hamkelasi2Animator.SetTrigger("Walk");
 
                 hamkelasi1Animator.gameObject.transform.parent.localScale = new Vector3(- hamkelasi1Animator.gameObject.transform.parent.localScale.x, hamkelasi1Animator.gameObject.transform.parent.localScale.y, 1);
-                hamkelasi2Animator.gameObject.transform.parent.localScale = new Vector3(- hamkelasi2Animator.gameObject.transform.parent.localScale.x, hamkelasi1Animator.gameObject.transform.parent.localScale.y, 1);
+                hamkelasi2Animator.gameObject.transform.parent.localScale = new Vector3(- hamkelasi2Animator.gameObject.transform.parent.localScale.x, hamkelasi2Animator.gameObject.transform.parent.localScale.y, 1);
             }
 
             transform.parent.parent.position += new Vector3(Time.deltaTime * 1.5f, 0);
