@@ -7,7 +7,7 @@ public class Controller_Hamkelasi : MonoBehaviour
 
 
     //CONTROLLED
-    public float JumpPower = 1;
+    public float JumpPower = 20;
     public string State = "Run";
 
     
@@ -53,7 +53,7 @@ public class Controller_Hamkelasi : MonoBehaviour
 
         //add jump force
 
-        int jumpForce = 20;
+        float jumpForce = JumpPower;
 
         _playerRigidbody2D.AddForce(new Vector2(0, jumpForce), ForceMode2D.Impulse);
 
