@@ -57,7 +57,8 @@ namespace Tests
         [Fact]
         public void GiftCodeAddsOnceThenSaysUsedRefusedOrOffline()
         {
-            string codes = Path.Combine(AppContext.BaseDirectory, "codes.json");
+            string codes = Path.Combine(Path.GetTempPath(), "obnezo-codes-" + Guid.NewGuid() + ".json");
+            File.WriteAllText(codes, "{\"codes\": [{\"code\": \"OBNEZO100\", \"title\": \"Welcome\", \"coins\": 100}, {\"code\": \"OBNEZO1\", \"title\": \"One\", \"coins\": 1}]}");
             using (GiftCodeServer.GiftCodeServer server = new GiftCodeServer.GiftCodeServer(0, codes))
             using (Game game = new Game())
             {
@@ -73,6 +74,9 @@ namespace Tests
                     Assert.Equal("ﺪﯾﺍ ﻩﺩﺮﮐ ﻩﺩﺎﻔﺘﺳﺍ ﺪﮐ ﻦﯾﺍ ﺯﺍ ﻼﺒﻗ", game.Get<Text>("messageTxt").text);
                     Assert.Equal(100, PlayerPrefs.GetInt("Gem"));
 
+                    game.Run("click messageCloseButton", "type codeIF OBNEZO1", "click giftCodeButton", "wait 0.1");
+                    Assert.Equal("One", game.Get<Text>("messageTxt").text);
+
                     game.Run("type codeIF NOSUCHCODE", "click giftCodeButton", "wait 0.1");
                     Assert.Equal(GiftCodeServer.GiftCodeServer.RefusedMessage, game.Get<Text>("messageTxt").text);
 
@@ -84,11 +88,12 @@ namespace Tests
                     Application.internetReachability = NetworkReachability.NotReachable;
                     game.Run("click messageCloseButton", "type codeIF NOWRUZ1403", "click giftCodeButton", "wait 0.1");
                     Assert.Equal("ﺖﺳﺍ ﻊﻄﻗ ﺖﻧﺮﺘﻨﯾﺍf", game.Get<Text>("messageTxt").text);
-                    Assert.Equal(100, PlayerPrefs.GetInt("Gem"));
+                    Assert.Equal(101, PlayerPrefs.GetInt("Gem"));
                 }
                 finally
                 {
                     Environment.SetEnvironmentVariable("HTTP_PROXY", null);
+                    File.Delete(codes);
                 }
             }
         }

@@ -221,11 +221,11 @@ public class scrGameManager : MonoBehaviour
                     coin += result.message[i];
                 }
             }
-            if (PlayerPrefs.GetString("Gift").IndexOf(codeIF.text)==-1)
+            if (("," + PlayerPrefs.GetString("Gift") + ",").IndexOf("," + codeIF.text + ",")==-1)
             {
                 messageTxt.text = title;
                 AddGem(int.Parse(coin));
-                PlayerPrefs.SetString("Gift", PlayerPrefs.GetString("Gift") + codeIF.text);
+                PlayerPrefs.SetString("Gift", PlayerPrefs.GetString("Gift") + "," + codeIF.text);
             }
             else
             {
